@@ -1,0 +1,39 @@
+namespace ObteVex
+{
+    public class UartControlCommandDef
+    {
+
+        public UartControlCommandDef()
+        {
+
+        }
+        // 0000000100010004           
+        public static byte[] UartCancelControlCommand_0x0401 = { 0x04, 0x01, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00 };
+
+        public static byte[] UartSoftResetControlCommand_0x0402 = { 0x04, 0x02, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00 };
+
+        public static byte[] UartAbortControlCommand_0x0403 = { 0x04, 0x03, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00 };
+
+        public static byte[] UartPauseControlCommand_0x0404 = { 0x04, 0x04, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00 };
+
+        //0000000100010004050000000000000100000000000000000e0000002e30000101000500000000000000b60b loaderbegin=>
+        public static byte[] UartResumeControlCommand_0x0405 = { 0x04, 0x05, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00 };
+
+        //0000000100010012060000002e3a00000f001c00100007000c9bfbdb0000000000000000000000000001ae12 DeviceInfoEVENT
+        public static byte[] UartGetSerialNumberControlCommand_0xC006 = { 0xc0, 0x06, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00 };
+        //0x0407
+        public static byte[] UartResetToBootLoaderControlCommand_0x0407 = { 0x04, 0x07, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00 };
+        //0x4001
+        //0x4002
+        //0x4003
+        public static byte[] UartAbortControlCommand_0x4001 = { 0x40, 0x01, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00 };
+        /// <summary>
+        /// This name uses the letter O instead of a zero, so the field has to be referred to by
+        /// that spelling.
+        /// </summary>
+        public static byte[] UartAbortControlCommand_Ox4002 = { 0x40, 0x02, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00 };
+        public static byte[] UartAbortControlCommand_0x4003 = { 0x40, 0x03, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00 };
+
+
+    }
+}
