@@ -1,5 +1,5 @@
 using System;
-using LogFile;
+using static ObteVex.LogFile;
 
 namespace ObteVex
 {

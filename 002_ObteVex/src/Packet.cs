@@ -4,8 +4,6 @@ using System.Text;
 
 namespace ObteVex
 {
-    public delegate void OnCycleTagDataRecivedHandle(TagData tagData);
-
     public class HexStringHelper
     {
         /// <summary>

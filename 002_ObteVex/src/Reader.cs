@@ -1,12 +1,11 @@
 using System;
 using System.Collections.Generic;
-using TagLibrary;
 using System.Threading;
 using System.IO.Ports;
 using System.Net;
 using System.IO;
 
-using LogFile;
+using static ObteVex.LogFile;
 
 using ObteVex.RegisterHelper;
 using Microsoft.Win32;
@@ -2205,10 +2204,10 @@ namespace ObteVex
 			return connTool.SendData(packetData);
 		}
 		/// <summary>
-		/// Builds the first byte as sel high bit, session (2 bits), target (1 bit), then four zero
-		/// bits. For example, sel 2, session 1, target 0 gives "10100000" = 0xA0, and bData[1] = 1
-		/// because sel needs two bits. Target must be 0 or 1 and session 0-3, or the string grows
-		/// past 8 bits and Convert.ToByte throws.
+		/// Builds the first byte as sel low bit, session (2 bits), target (1 bit), then four zero
+		/// bits; sel's high bit goes to bData[1]. For example, sel 2, session 1, target 0 gives
+		/// "00100000" = 0x20 and bData[1] = 1. Target must be 0 or 1 and session 0-3, or the string
+		/// grows past 8 bits and Convert.ToByte throws.
 		/// </summary>
 		private byte[] progressHstQueryCfgData(int iTarget, int iSession, int iSel)
 		{
@@ -2219,7 +2218,7 @@ namespace ObteVex
 			string strHstQuery = "";
 			if (strSel.Length > 1)
 				bData[1] = 0x01;
-			strHstQuery = strSel[0] + strSession + strTarget + "0000";
+			strHstQuery = strSel[strSel.Length - 1] + strSession + strTarget + "0000";
 			bData[0] = Convert.ToByte(strHstQuery, 2);//只有HST_QUERY_CFG的寄存器需要这种奇怪的编码
 			return bData;
 		}
@@ -2228,7 +2227,7 @@ namespace ObteVex
 		/// </summary>
 		private bool AlgorithmSet_HST_INV_CFG(int iBank)
 		{
-			MACRegisterSendWritePacketReverse rspd = new MACRegisterSendWritePacketReverse();
+			MACRegisterSendWritePacket rspd = new MACRegisterSendWritePacket();
 			rspd.MacAccessType = GlobalParm.HOST_REG_REQ_ACCESS_WRITE;
 			rspd.RegisterAddress = MacRigesterDef.HST_INV_CFG;
 			rspd.MacInvData = (UInt16)iBank;
@@ -2244,10 +2243,10 @@ namespace ObteVex
 			MACRegisterSendReadPacketReverse rspd = new MACRegisterSendReadPacketReverse();
 			rspd.RegisterAddress = MacRigesterDef.HST_INV_CFG;
 			byte[] packetData = rspd.GetPacketData();
-			Rfid_Packet_Mac_Rigester_HST_INV_CFG_0x0109 rap = new Rfid_Packet_Mac_Rigester_HST_INV_CFG_0x0109();
+			Rfid_Packet_Mac_Rigester_HST_INV_CFG rap = new Rfid_Packet_Mac_Rigester_HST_INV_CFG();
 			if (connTool.SendData(packetData, rap))
 			{
-				rap = (Rfid_Packet_Mac_Rigester_HST_INV_CFG_0x0109)connTool.FrameAnalysis;
+				rap = (Rfid_Packet_Mac_Rigester_HST_INV_CFG)connTool.FrameAnalysis;
 				int iCfg = rap.iInvCfgData;
 				return iCfg;
 			}
@@ -2258,7 +2257,7 @@ namespace ObteVex
 		/// </summary>
 		private bool AlgorithmSet_HST_INV_SEL(int iBank)
 		{
-			MACRegisterSendWritePacketReverse rspd = new MACRegisterSendWritePacketReverse();
+			MACRegisterSendWritePacket rspd = new MACRegisterSendWritePacket();
 			rspd.MacAccessType = GlobalParm.HOST_REG_REQ_ACCESS_WRITE;
 			rspd.RegisterAddress = MacRigesterDef.HST_INV_SEL;
 			rspd.MacInvData = (UInt16)iBank;
@@ -2326,7 +2325,7 @@ namespace ObteVex
 		/// <returns></returns>
 		private bool AlgorithmSet_HST_INV_ALG_PARM_1(int iTryCount)
 		{
-			MACRegisterSendWritePacketReverse rspd = new MACRegisterSendWritePacketReverse();
+			MACRegisterSendWritePacket rspd = new MACRegisterSendWritePacket();
 			rspd.MacAccessType = GlobalParm.HOST_REG_REQ_ACCESS_WRITE;
 			rspd.RegisterAddress = MacRigesterDef.HST_INV_ALG_PARM_1;
 			rspd.MacInvData = (UInt16)iTryCount;
@@ -2399,7 +2398,7 @@ namespace ObteVex
 		/// <returns></returns>
 		private bool AlgorithmSet_HST_INV_ALG_PARM_3()
 		{
-			MACRegisterSendWritePacketReverse rspd = new MACRegisterSendWritePacketReverse();
+			MACRegisterSendWritePacket rspd = new MACRegisterSendWritePacket();
 			rspd.MacAccessType = GlobalParm.HOST_REG_REQ_ACCESS_WRITE;
 			rspd.RegisterAddress = MacRigesterDef.HST_INV_ALG_PARM_3;
 			rspd.MacInvData = (UInt16)0;

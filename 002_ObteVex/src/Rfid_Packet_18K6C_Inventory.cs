@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using LogFile;
+using static ObteVex.LogFile;
 
 namespace ObteVex
 {

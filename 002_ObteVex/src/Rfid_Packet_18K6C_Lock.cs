@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using LogFile;
+using static ObteVex.LogFile;
 
 namespace ObteVex
 {

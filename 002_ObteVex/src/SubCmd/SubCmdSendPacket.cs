@@ -1,3 +1,4 @@
+using System;
 namespace ObteVex.SubCmd
 {
     class SubCmdSendPacket : SendPacket

@@ -5,7 +5,7 @@ namespace ObteVex
     /// <summary>
     /// 发送包-->MAC寄存器发送写指令
     /// </summary>
-    class MACRegisterSendWritePacketReverse : SendPacket
+    class MACRegisterSendWritePacket : SendPacket
     {
         //byte
         // WriteMac
@@ -44,7 +44,7 @@ namespace ObteVex
         /// <summary>
         /// 构造函数
         /// </summary>
-        public MACRegisterSendWritePacketReverse()
+        public MACRegisterSendWritePacket()
         {
             // By default a reply is expected.
             this.IsNeedReturn = true;
@@ -54,7 +54,7 @@ namespace ObteVex
         /// 构造函数
         /// </summary>
         /// <param name="NeedReturn">是否需要返回</param>
-        public MACRegisterSendWritePacketReverse(bool NeedReturn)
+        public MACRegisterSendWritePacket(bool NeedReturn)
         {
             this.IsNeedReturn = NeedReturn;
         }

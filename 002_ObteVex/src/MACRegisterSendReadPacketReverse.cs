@@ -5,7 +5,7 @@ namespace ObteVex
     /// <summary>
     /// MAC寄存器读
     /// </summary>
-    internal class MACRegisterSendReadPacket : SendPacket
+    internal class MACRegisterSendReadPacketReverse : SendPacket
     {
         private byte[] registerAddress;    // 寄存器地址
         private ushort macInvData;
@@ -33,7 +33,7 @@ namespace ObteVex
             set { macInvData = value; }
         }
 
-        public MACRegisterSendReadPacket()
+        public MACRegisterSendReadPacketReverse()
         {
             // A read request expects a reply frame.
             IsNeedReturn = true;

@@ -1,0 +1,22 @@
+namespace ObteVex
+{
+    /// <summary>
+    /// 设置转换板波特率的应答
+    /// </summary>
+    internal class RecvSetBaudRate : UserRecvPacket
+    {
+        public string ErrCode = "";
+
+        internal RecvSetBaudRate()
+        {
+        }
+
+        protected override void ParseBody(byte[] data)
+        {
+            // Zero in the first byte means success; any other value is the error code.
+            IsReadSuc = (data[0] == 0);
+            ErrCode = string.Format("{0:X2}", data[0]);
+            base.ParseBody(data);
+        }
+    }
+}
