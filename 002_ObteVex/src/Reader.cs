@@ -102,6 +102,7 @@ namespace ObteVex
 
 		public bool Close()
 		{
+			connTool.Close();
 			return true;
 		}
 		private bool ConnectReader(out string errMsg)
