@@ -81,6 +81,8 @@ namespace ObteVex.Tests
             List<TagData> looped = Read(ReadType.循环, MemoryBank.TID, 12);
             Assert.Contains(looped, t => t.ChannelIndex_Antenna == 2 && t.EPC == Epc3 && t.OtherTagData == Tid3);
             Assert.Contains(looped, t => t.ChannelIndex_Antenna == 1 && t.OtherTagData == Tid1);
+            Assert.Contains(Read(ReadType.循环, MemoryBank.USER, 12, 2), t => t.EPC == Epc3 && t.OtherTagData == "0102030A");
+            Assert.Contains(Read(ReadType.循环, MemoryBank.RESERVED, 12), t => t.EPC == Epc2 && t.OtherTagData == "12345678");
 
             // CheckIsHaveTagData closes the link; the next call reconnects to the same state.
             Assert.True(Reader.CheckIsHaveTagData());
