@@ -1,3 +1,4 @@
+// A stand-in for the UHF RFID reader module, not the device.
 using System;
 using System.Threading;
 
