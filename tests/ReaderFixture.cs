@@ -47,13 +47,12 @@ namespace ObteVex.Tests
         }
 
         /// <summary>
-        /// Tags received so far. ConnTCP also raises an empty TagData for each command-end
-        /// packet (its EPC is null, not ""); those are left out.
+        /// Tags received so far.
         /// </summary>
         protected List<TagData> Seen()
         {
             lock (Tags)
-                return Tags.Where(t => !string.IsNullOrEmpty(t.EPC)).ToList();
+                return Tags.ToList();
         }
 
         /// <summary>

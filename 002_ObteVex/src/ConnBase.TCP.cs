@@ -470,11 +470,11 @@ namespace ObteVex
                     tmplist.RemoveRange(0, start + len);
                     if (memoryBank == MemoryBank.EPC)
                     {
-                        if (tagdata.EPC != "") AddEvent(tagdata);
+                        if (!string.IsNullOrEmpty(tagdata.EPC)) AddEvent(tagdata);
                     }
                     else
                     {
-                        if (tagdata.EPC != "") AddEvent(tagdata);
+                        if (!string.IsNullOrEmpty(tagdata.EPC)) AddEvent(tagdata);
                     }
                     return true;
                 }
@@ -487,11 +487,11 @@ namespace ObteVex
                     tmplist.RemoveRange(0, start + len);
                     if (memoryBank == MemoryBank.EPC)
                     {
-                        if (tagdata.EPC != "") AddEvent(tagdata);
+                        if (!string.IsNullOrEmpty(tagdata.EPC)) AddEvent(tagdata);
                     }
                     else
                     {
-                        if (tagdata.EPC != "") AddEvent(tagdata);
+                        if (!string.IsNullOrEmpty(tagdata.EPC)) AddEvent(tagdata);
                     }
                     return true;
                 }
