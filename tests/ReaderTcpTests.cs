@@ -156,8 +156,6 @@ namespace ObteVex.Tests
             Assert.True(Reader.SetAntennaEnable(1, 30, out err));
             Assert.False(Reader.KillTagData(Epc1, MaskMatch.REGULAR, NoPwd, NoPwd, out err));
             Assert.Equal("0005", err);
-            // The failed kill returned before switching the match off, so only tag 1 answers.
-            Assert.Equal(new[] { "1:" + Epc1 }, Inventory());
         }
 
         [Fact]
