@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using ClouReaderAPI.ClouInterface;
 using ClouReaderAPI.Models;
@@ -51,14 +50,7 @@ namespace ClouReaderAPI
                     return;
                 connections.Remove(connID);
             }
-            try
-            {
-                conn.Reader.Close();
-            }
-            catch (Exception ex)
-            {
-                conn.Msg.WriteDebugMsg("Close failed: " + ex.Message);
-            }
+            conn.Reader.Close();
             conn.Msg.PortClosing(connID);
         }
 
@@ -67,27 +59,11 @@ namespace ClouReaderAPI
             CloseConn(connID);
             Connection conn = new Connection { Reader = new Reader(), Msg = msg };
             string errMsg;
-            bool ok;
-            try
-            {
-                ok = conn.Reader.Open(new PutInPara { portType = portType, para = para }, out errMsg);
-            }
-            catch (Exception ex)
-            {
-                ok = false;
-                errMsg = ex.Message;
-            }
-            if (!ok)
+            if (!conn.Reader.Open(new PutInPara { portType = portType, para = para }, out errMsg))
             {
                 msg.WriteDebugMsg("Connect " + connID + " failed: " + errMsg);
-                try
-                {
-                    conn.Reader.Close();
-                }
-                catch (Exception)
-                {
-                    // The link never opened.
-                }
+                // A link that opened but found no module is closed again.
+                conn.Reader.Close();
                 return false;
             }
             conn.Reader.OnCycleTagDataRecived += tag => OnTag(conn, tag);
@@ -136,35 +112,26 @@ namespace ClouReaderAPI
                 Connection conn = Find(connID);
                 if (conn == null)
                     return "No connection " + connID;
+                string[] parts = param.Split('|');
+                int antMask = int.Parse(parts[0]);
+                ReadType readType = parts.Length > 1 && parts[1] == "1" ? ReadType.循环 : ReadType.单次;
+                MemoryBank bank = MemoryBank.EPC;
+                int len = 0;
+                if (parts.Length > 2)
+                {
+                    string[] bankLen = parts[2].Split(',');
+                    bank = (MemoryBank)int.Parse(bankLen[0]);
+                    len = int.Parse(bankLen[1]);
+                }
                 string err;
-                try
+                if (!EnableAntennas(conn.Reader, antMask, out err))
                 {
-                    string[] parts = param.Split('|');
-                    int antMask = int.Parse(parts[0]);
-                    ReadType readType = parts.Length > 1 && parts[1].Trim() == "1" ? ReadType.循环 : ReadType.单次;
-                    MemoryBank bank = MemoryBank.EPC;
-                    int len = 0;
-                    if (parts.Length > 2 && parts[2].Trim() != "")
-                    {
-                        string[] bankLen = parts[2].Split(',');
-                        bank = (MemoryBank)int.Parse(bankLen[0]);
-                        len = bankLen.Length > 1 ? int.Parse(bankLen[1]) : 0;
-                    }
-                    if ((antMask & 0x0F) == 0)
-                        err = "No antenna selected";
-                    else if (EnableAntennas(conn.Reader, antMask, out err))
-                    {
-                        conn.Bank = (int)bank;
-                        conn.Reader.StartReadTagData(readType, bank, 0, len, "00000000");
-                        return "";
-                    }
+                    conn.Msg.WriteDebugMsg("Read failed: " + err);
+                    return err;
                 }
-                catch (Exception ex)
-                {
-                    err = ex.Message;
-                }
-                conn.Msg.WriteDebugMsg("Read failed: " + err);
-                return err;
+                conn.Bank = (int)bank;
+                conn.Reader.StartReadTagData(readType, bank, 0, len, "00000000");
+                return "";
             }
 
             public static void StopReader(string connID)
@@ -172,15 +139,8 @@ namespace ClouReaderAPI
                 Connection conn = Find(connID);
                 if (conn == null)
                     return;
-                try
-                {
-                    if (!conn.Reader.StopReadTagData())
-                        conn.Msg.WriteDebugMsg("Stop reader failed");
-                }
-                catch (Exception ex)
-                {
-                    conn.Msg.WriteDebugMsg("Stop reader failed: " + ex.Message);
-                }
+                if (!conn.Reader.StopReadTagData())
+                    conn.Msg.WriteDebugMsg("Stop reader failed");
             }
 
             private static bool EnableAntennas(Reader reader, int antMask, out string err)
