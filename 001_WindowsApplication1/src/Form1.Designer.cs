@@ -162,7 +162,7 @@ namespace WindowsApplication1
 			this.checkBox4.Name = "checkBox4";
 			this.checkBox4.Size = new global::System.Drawing.Size(48, 16);
 			this.checkBox4.TabIndex = 45;
-			this.checkBox4.Tag = "4";
+			this.checkBox4.Tag = "8";
 			this.checkBox4.Text = "Ant4";
 			this.checkBox4.UseVisualStyleBackColor = true;
 			// 
@@ -173,7 +173,7 @@ namespace WindowsApplication1
 			this.checkBox3.Name = "checkBox3";
 			this.checkBox3.Size = new global::System.Drawing.Size(48, 16);
 			this.checkBox3.TabIndex = 44;
-			this.checkBox3.Tag = "3";
+			this.checkBox3.Tag = "4";
 			this.checkBox3.Text = "Ant3";
 			this.checkBox3.UseVisualStyleBackColor = true;
 			// 
