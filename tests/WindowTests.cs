@@ -73,6 +73,13 @@ namespace ObteVex.Tests
                 Assert.Equal(tids, Read(log, readTid, t => t.Distinct().Count() >= 3, 300).Distinct().OrderBy(l => l));
                 StopAndAssertQuiet(log, stop);
 
+                // Ant4 alone (mask bit 8): only the antenna-4 tag.
+                C<CheckBox>("checkBox1").Checked = false;
+                C<CheckBox>("checkBox2").Checked = false;
+                C<CheckBox>("checkBox4").Checked = true;
+                C<RadioButton>("rb_Single").Checked = true;
+                Assert.Equal(new[] { Line(4, "300833B2DDD9014000000004", "") }, Read(log, readEpc, t => t.Length >= 1, 1000));
+
                 connect.PerformClick();
                 Assert.Equal("Connect", connect.Text);
                 Assert.False(readEpc.Enabled);
