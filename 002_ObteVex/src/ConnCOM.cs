@@ -456,12 +456,12 @@ namespace ObteVex
                     {
                         // Frames with a CRC mismatch or a bad length leave EPC empty and raise no
                         // event.
-                        if (!string.IsNullOrEmpty(tagdata.EPC))
+                        if (tagdata.EPC != "")
                             AddEvent(tagdata);
                     }
                     else
                     {
-                        if (!string.IsNullOrEmpty(tagdata.EPC))
+                        if (tagdata.EPC != "")
                             AddEvent(tagdata);
                     }
                     return true;
@@ -474,12 +474,12 @@ namespace ObteVex
                     tmplist.RemoveRange(0, start + len);
                     if (memoryBank == MemoryBank.EPC)
                     {
-                        if (!string.IsNullOrEmpty(tagdata.EPC))
+                        if (tagdata.EPC != "")
                             AddEvent(tagdata);
                     }
                     else
                     {
-                        if (!string.IsNullOrEmpty(tagdata.EPC))
+                        if (tagdata.EPC != "")
                             AddEvent(tagdata);
                     }
                     return true;
