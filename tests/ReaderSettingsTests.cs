@@ -32,9 +32,9 @@ namespace ObteVex.Tests
             Assert.True(Reader.AlgorithmRead_ActiveAlgorith(out active));
             Assert.Equal(1, active);
             // Each algorithm keeps its own parameters (HST_INV_SEL); the query settings are shared.
-            Assert.True(Reader.AlgorithmWrite_Setting(0, 2, 1, 0, 3, 9, 1, 7, 1, false, true));
+            Assert.True(Reader.AlgorithmWrite_Setting(0, 2, 1, 0, 3, 9, 1, 12, 1, false, true));
             Assert.Equal(new object[] { 0, 1, 2, 5, 12, 2, 6, 3, true, false }, ReadSetting(1));
-            Assert.Equal(new object[] { 0, 1, 2, 3, 9, 1, 7, 1, false, true }, ReadSetting(0));
+            Assert.Equal(new object[] { 0, 1, 2, 3, 9, 1, 12, 1, false, true }, ReadSetting(0));
             Assert.True(Reader.AlgorithmRead_ActiveAlgorith(out active));
             Assert.Equal(0, active);
         }

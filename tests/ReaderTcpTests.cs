@@ -105,6 +105,16 @@ namespace ObteVex.Tests
             // INVERSE selects the tags that do not match: here the other tag on antenna 1.
             Assert.True(Reader.WriteTagData(1, MemoryBank.USER, newEpc, "0BAD", MaskMatch.INVERSE, "12345678", out err), err);
             Assert.Contains(Read(ReadType.单次, MemoryBank.USER, 2, 2), t => t.EPC == Epc2 && t.OtherTagData == "0BADBBBB");
+
+            // The write left the match off; turning it on applies the last mask, and turning it
+            // off, even twice, sees every tag again.
+            Assert.True(Reader.setPostSingulationEnable(true));
+            Assert.Equal(new[] { "1:" + Epc2 }, Inventory());
+            for (int i = 0; i < 2; i++)
+            {
+                Assert.True(Reader.setPostSingulationEnable(false));
+                Assert.Equal(new[] { "1:" + newEpc, "1:" + Epc2 }, Inventory());
+            }
         }
 
         [Fact]

@@ -814,8 +814,7 @@ namespace ObteVex
 		}
 
 		/// <summary>
-		/// Reads the register and writes back a value derived from its low bit, so any other bits
-		/// are kept.
+		/// Sets (true) or clears (false) bit 0 of HST_INV_EPC_MATCH_CFG; the other bits are kept.
 		/// </summary>
 		public bool setPostSingulationEnable(bool isEnable)
 		{
@@ -824,9 +823,11 @@ namespace ObteVex
 			if (!Read_Mac_HST_INV_EPC_MATCH_CFG(out epcMatchData))
 				return false;
 			if (!isEnable)
+			{
 				if (epcMatchData % 2 != 0)
 					epcMatchData = epcMatchData - 1;
-				else
+			}
+			else
 					if (epcMatchData % 2 == 0)
 						epcMatchData = epcMatchData + 1;
 			if (!Write_Mac_HST_INV_EPC_MATCH_CFG(epcMatchData))
@@ -2296,8 +2297,8 @@ namespace ObteVex
 			string strTmult = Convert.ToString(iTmult, 2).PadLeft(8, '0');
 			// Low byte is maxQ in the high nibble and startQ in the low nibble.
 			bData[0] = Convert.ToByte(strMaxQ + strStartQ, 2);
-			// Takes the last three binary digits of tmult and puts them above the four minQ bits.
-			bData[1] = Convert.ToByte(strTmult.Substring(5) + strMinQ, 2);
+			// Takes the low four binary digits of tmult and puts them above the four minQ bits.
+			bData[1] = Convert.ToByte(strTmult.Substring(4) + strMinQ, 2);
 			bData[2] = Convert.ToByte(strTmult.Substring(0, 4), 2);
 			return bData;
 		}
