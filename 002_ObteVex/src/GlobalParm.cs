@@ -68,10 +68,7 @@ namespace ObteVex
         /// </summary>
         public static byte[] String2ByteCode(string hex)
         {
-            byte[] bytes = new byte[hex.Length / 2];
-            for (int i = 0; i < bytes.Length; i++)
-                bytes[i] = Convert.ToByte(hex.Substring(i * 2, 2), 16);
-            return bytes;
+            return HexStringHelper.HexString2Bytes(hex);
         }
 
         /// <summary>

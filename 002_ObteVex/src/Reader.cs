@@ -2249,7 +2249,7 @@ namespace ObteVex
 			if (connTool.SendData(packetData, rap))
 			{
 				rap = (Rfid_Packet_Mac_Rigester_HST_INV_CFG)connTool.FrameAnalysis;
-				int iCfg = rap.iInvCfgData;
+				int iCfg = rap.inv_algo;
 				return iCfg;
 			}
 			return 9;

@@ -41,15 +41,6 @@ namespace ObteVex
             get { return disable_inv_; }
             set { disable_inv_ = value; }
         }
-        private int iInvCfgData_;
-        /// <summary>
-        /// Inventory algorithm in use, the low byte of the register.
-        /// </summary>
-        public int iInvCfgData
-        {
-            get { return iInvCfgData_; }
-            set { iInvCfgData_ = value; }
-        }
         private int reserved_31_16_;
 
         public int reserved_31_16
@@ -77,14 +68,14 @@ namespace ObteVex
             // string before conversion.
             string value = GroupByte(data);
             int decValue = Convert.ToInt32(value, 16);
-            // Only the algorithm goes to a property (iInvCfgData); the other decoded fields stay
+            // Only the algorithm goes to a property (inv_algo); the other decoded fields stay
             // locals.
             int AlgoSel = decValue & 0xFF;//最低为盘货算法
             int CHChange = (decValue >> 6) & 0xFF;//自动选择信道
             int AutoSel = (decValue >> 14) & 0xFF;//自动选择EPCLen
             int Disable = (decValue >> 15) & 0xFF;//关闭自动盘点
             int Residual = (decValue >> 16) & 0xFF;
-            iInvCfgData = AlgoSel;
+            inv_algo = AlgoSel;
         }
 
         /// <summary>
