@@ -6,6 +6,9 @@ using System.Threading;
 using ReaderStandIn;
 using Xunit;
 
+// One test class at a time: the Reader's 200 ms receive timeout is too short for three stand-ins at once on a small machine.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace ObteVex.Tests
 {
     /// <summary>
