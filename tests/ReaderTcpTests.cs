@@ -3,6 +3,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace ObteVex.Tests
@@ -27,6 +28,12 @@ namespace ObteVex.Tests
             string err;
             Assert.False(new Reader().Open(Link(port), out err));
             Assert.False(string.IsNullOrEmpty(err));
+
+            // A module that closes the link ends a read with failure.
+            StandIn.Stop();
+            Task<bool> read = Task.Run(() => Reader.TagInventory());
+            Assert.True(read.Wait(5000), "the read hung on the closed link");
+            Assert.False(read.Result);
         }
 
         [Fact]
@@ -53,6 +60,10 @@ namespace ObteVex.Tests
         public void MemoryReads()
         {
             string err;
+            // Antenna 3 has no tag, and CheckIsHaveTagData right after an inventory says so.
+            Assert.True(Reader.SetAntennaEnable(3, 30, out err));
+            Assert.Empty(Inventory());
+            Assert.False(Reader.CheckIsHaveTagData());
             Assert.True(Reader.SetAntennaEnable(1, 30, out err));
             // TID is read as 8 words; a Monza TID (E2003412) is cut to 12 bytes.
             List<TagData> tids = Read(ReadType.单次, MemoryBank.TID, 2);

@@ -318,10 +318,12 @@ namespace ObteVex
                     skTcp.Blocking = true;
                     n = skTcp.Receive(buffer, buffer.Length, SocketFlags.None);
 
-                    // A zero-length read just loops back to receive again.
+                    // A zero-length read means the reader closed the link: the socket is closed and
+                    // the read fails.
                     if (n == 0)  //阻塞读模拟TCP中硬件设备断开的情况 
                     {
-                        continue;
+                        skTcp.Close();
+                        return false;
                     }
 
                     DtStart = System.DateTime.Now;
@@ -329,9 +331,8 @@ namespace ObteVex
                     Array.Copy(buffer, vVal, n);
                     FirTmp.AddRange(vVal);
 
-                    // Adds the full buffered count, not just the new bytes, so the counter grows
-                    // by more than the bytes received.
-                    GlobalParm.packetNumber += FirTmp.Count;
+                    // Adds the bytes received by this read.
+                    GlobalParm.packetNumber += n;
                 }
                 catch (Exception exp)
                 {
@@ -380,6 +381,8 @@ namespace ObteVex
                 skTcp.ReceiveTimeout = readTimeOut;
             }
             int n = 0;
+            // A stop left set by an earlier operation must not end this wait.
+            stopReceive = false;
             DateTime DtStart = System.DateTime.Now;
             // Waits up to five receive timeouts; the deadline is reset after every read that
             // delivers data.
@@ -411,7 +414,8 @@ namespace ObteVex
                     {
                         continue;
                     }
-                    if (ReadTagFrameAnalysis.FrameAnalysisEpcData(FirTmp.ToArray(), out index, out len, out tagdata, out isOver))
+                    // Each parsed frame without an EPC is dropped, so the frames after it are read.
+                    while (ReadTagFrameAnalysis.FrameAnalysisEpcData(FirTmp.ToArray(), out index, out len, out tagdata, out isOver))
                     {
                         if (!string.IsNullOrEmpty(tagdata.EPC))
                         {
@@ -419,6 +423,7 @@ namespace ObteVex
                             Close();
                             return true;
                         }
+                        FirTmp.RemoveRange(0, index + len);
                     }
 
                     DtStart = System.DateTime.Now;
@@ -582,6 +587,8 @@ namespace ObteVex
                 skTcp.ReceiveTimeout = readTimeOut;
             }
             int n = 0;
+            // A stop left set by an earlier operation must not end this wait.
+            stopReceive = false;
             DateTime DtStart = System.DateTime.Now;
             while (TimeSub(DateTime.Now, DtStart) < skTcp.ReceiveTimeout * 10)
             {
