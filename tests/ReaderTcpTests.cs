@@ -210,5 +210,23 @@ namespace ObteVex.Tests
             Assert.Equal(25, value);
             Assert.Equal(new[] { "2:" + Epc3, "4:" + Epc4 }, Inventory());
         }
+
+        [Fact]
+        public void CallbackTcpLinkReadsRepliesAndGivesUp()
+        {
+            ConnTCP_Bak link = new ConnTCP_Bak("127.0.0.1:" + StandIn.Port);
+            string err;
+            Assert.True(link.Open(out err), err);
+            // Register read of HST_ANT_DESC_RFPOWER (0x0706): 30 dBm at power-on.
+            Assert.True(link.SendData(new byte[] { 0x00, 0x00, 0x06, 0x07, 0, 0, 0, 0 }, new Rfid_Packet_Mac_Rigester_HST_ANT_DESC_RFPOWER()));
+            Assert.Equal(30, ((Rfid_Packet_Mac_Rigester_HST_ANT_DESC_RFPOWER)link.FrameAnalysis).iPower);
+
+            // A tag write (0x11 to HST_CMD) that no module answers fails after the timeout.
+            StandIn.Stop();
+            Task<bool> write = Task.Run(() => link.SendOtherTagOperation(new byte[] { 0x01, 0x00, 0x00, 0xF0, 0x11, 0, 0, 0 }, new Rfid_Packet_18K6C_Write()));
+            Assert.True(write.Wait(5000), "the write waited forever");
+            Assert.False(write.Result);
+            link.Close();
+        }
     }
 }

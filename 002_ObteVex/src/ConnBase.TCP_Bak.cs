@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 using System.Net.Sockets;
 using System.Net;
@@ -116,6 +117,10 @@ namespace ObteVex
                     // Disables Nagle so short command frames are sent right away.
                     skTcp.NoDelay = true;
                     skTcp.Connect(remoteEP); //建立连接
+                    // The first receive starts the callback chain that fills tmpBytes.
+                    state = new StateObject();
+                    state.workSocket = skTcp;
+                    skTcp.BeginReceive(state.buffer, 0, StateObject.BufferSize, 0, new AsyncCallback(ReceiveCallback), state);
 
                     if (!skTcp.Connected)
                         errMsg = "TCP连接失败";
@@ -193,13 +198,10 @@ namespace ObteVex
                 while (TimeSub(DateTime.Now, dtStart) < skTcp.ReceiveTimeout * 4)
                 {
 
-                    // Only the latest chunk is in tmpBytes; a callback that arrives before this
-                    // loop takes it replaces it, so data can be lost.
                     if(tmpBytes.Length==0)
                         continue;
 
-                    tmplist.AddRange(tmpBytes);
-                    tmpBytes = new byte[0];
+                    tmplist.AddRange(Interlocked.Exchange(ref tmpBytes, new byte[0]));
                     if (FrameAnalysis != null && FrameAnalysis.FrameAnalysis(tmplist.ToArray()))
                     {
                         return true;
@@ -212,7 +214,7 @@ namespace ObteVex
         }
 
         /// <summary>
-        /// Continues the receive chain. Each chunk replaces tmpBytes, and a fresh BeginReceive is
+        /// Continues the receive chain. Each chunk is added to tmpBytes, and a fresh BeginReceive is
         /// posted only after data arrives, so a read of 0 bytes ends the chain.
         /// </summary>
         private void ReceiveCallback(IAsyncResult ar)
@@ -226,7 +228,12 @@ namespace ObteVex
                 {
                     byte[] realData = new byte[read];
                     Array.Copy(state.buffer, 0, realData, 0, read);
-                    tmpBytes = realData;
+                    // Appended to the bytes the read loops have not taken yet, so none is lost.
+                    byte[] taken;
+                    do
+                    {
+                        taken = tmpBytes;
+                    } while (Interlocked.CompareExchange(ref tmpBytes, taken.Concat(realData).ToArray(), taken) != taken);
                     // Also copies the same bytes into state.sb as ASCII text, which nothing here
                     // reads.
                     state.sb.Append(Encoding.ASCII.GetString(state.buffer, 0, read));
@@ -340,12 +347,12 @@ namespace ObteVex
 
                     if(tmpBytes.Length==0)
                         continue;
-                    FirTmp.AddRange(tmpBytes);
-                    tmpBytes = new byte[0];
+                    byte[] chunk = Interlocked.Exchange(ref tmpBytes, new byte[0]);
+                    FirTmp.AddRange(chunk);
 
                     DtStart = System.DateTime.Now;                    
 
-                    GlobalParm.packetNumber += FirTmp.Count;
+                    GlobalParm.packetNumber += chunk.Length;
                 }
                 catch (Exception exp)
                 {
@@ -382,6 +389,8 @@ namespace ObteVex
                 skTcp.ReceiveTimeout = readTimeOut;
             }
             int n = 0;
+            // A stop left set by an earlier operation must not end this wait.
+            stopReceive = false;
             DateTime DtStart = System.DateTime.Now;
             // Waits up to five receive timeouts for a frame with a non-empty EPC, then closes the
             // connection either way.
@@ -392,14 +401,14 @@ namespace ObteVex
                 {
                     if (tmpBytes.Length == 0)
                         continue;
-                    FirTmp.AddRange(tmpBytes);
-                    tmpBytes = new byte[0];
+                    FirTmp.AddRange(Interlocked.Exchange(ref tmpBytes, new byte[0]));
 
                     if (FirTmp.Count < 16)
                     {
                         continue;
                     }
-                    if (ReadTagFrameAnalysis.FrameAnalysisEpcData(FirTmp.ToArray(), out index, out len, out tagdata, out isOver))
+                    // Each parsed frame without an EPC is dropped, so the frames after it are read.
+                    while (ReadTagFrameAnalysis.FrameAnalysisEpcData(FirTmp.ToArray(), out index, out len, out tagdata, out isOver))
                     {
                         if (!string.IsNullOrEmpty(tagdata.EPC))
                         {
@@ -407,6 +416,7 @@ namespace ObteVex
                             Close();
                             return true;
                         }
+                        FirTmp.RemoveRange(0, index + len);
                     }
 
                     DtStart = System.DateTime.Now;
@@ -506,14 +516,13 @@ namespace ObteVex
             try
             {
                 List<byte> tmplist = new List<byte>();
-                // Spins with no sleep while tmpBytes is empty; it only ends through Stop or a
-                // successful parse.
-                while (!stopReceive)
+                // Spins with no sleep while tmpBytes is empty; it ends through Stop, a successful
+                // parse, or four receive timeouts.
+                while (!stopReceive && TimeSub(DateTime.Now, dtStart) < skTcp.ReceiveTimeout * 4)
                 {
                     if (tmpBytes.Length == 0)
                         continue;
-                    tmplist.AddRange(tmpBytes);
-                    tmpBytes = new byte[0];
+                    tmplist.AddRange(Interlocked.Exchange(ref tmpBytes, new byte[0]));
 
                     if (FrameAnalysis != null && FrameAnalysis.FrameAnalysis(tmplist.ToArray()))
                         return true;
@@ -542,6 +551,8 @@ namespace ObteVex
                 skTcp.ReceiveTimeout = readTimeOut;
             }
             int n = 0;
+            // A stop left set by an earlier operation must not end this wait.
+            stopReceive = false;
             DateTime DtStart = System.DateTime.Now;
             // Waits up to ten receive timeouts; any EPC frame that parses counts as the antenna
             // responding.
@@ -553,8 +564,7 @@ namespace ObteVex
 
                     if (tmpBytes.Length == 0)
                         continue;
-                    FirTmp.AddRange(tmpBytes);
-                    tmpBytes = new byte[0];
+                    FirTmp.AddRange(Interlocked.Exchange(ref tmpBytes, new byte[0]));
 
                     if (FirTmp.Count < 16)
                     {
