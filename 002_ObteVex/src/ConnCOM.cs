@@ -519,9 +519,9 @@ namespace ObteVex
 
                 DateTime dtNow = DateTime.Now;
                 List<byte> qdata = new List<byte>();
-                // There is no timeout here; the loop runs until the parser accepts a frame or Stop
-                // sets the flag.
-                while (!stopReceive)
+                // The loop runs until the parser accepts a frame, Stop sets the flag, or four
+                // ReadTimeout periods pass, as in SendData.
+                while (!stopReceive && TimeSub(DateTime.Now, dtNow) < spCom.ReadTimeout * 4)
                 {
                     if (spCom.BytesToRead > 0)
                     {
@@ -563,6 +563,8 @@ namespace ObteVex
             {
                 spCom.ReadTimeout = readTimeOut;
             }
+            // A stop left set by an earlier operation must not end this wait.
+            stopReceive = false;
             DateTime dtNow = DateTime.Now;
             bool b = false;
             // Waits up to ten ReadTimeout periods, and the window restarts whenever 16 or more
