@@ -39,8 +39,8 @@ namespace ObteVex.Tests
         [Fact]
         public void InventorySingleAndLooped()
         {
-            // At power-on descriptor 0 uses port 0, antenna 4.
-            List<TagData> once = Read(ReadType.单次, MemoryBank.EPC, 1);
+            // At power-on descriptor 0 uses port 0, antenna 4. An EPC read needs no password.
+            List<TagData> once = Read(ReadType.单次, MemoryBank.EPC, 1, pwd: null);
             Assert.Equal(Epc4, Assert.Single(once).EPC);
             Assert.Equal(4, once[0].ChannelIndex_Antenna);
 

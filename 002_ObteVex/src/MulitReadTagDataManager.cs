@@ -91,10 +91,10 @@ namespace ObteVex
 
         public void Start()
         {
+            // An earlier worker is stopped first, so only one drives the reader.
+            Stop();
             //设置线程结束为false;
             stopRun = false;
-            // Each Start makes a new background thread, so an unstopped earlier worker is not
-            // joined and can run alongside it.
             workThread = new Thread(new ThreadStart(StartWork));
             workThread.IsBackground = true;
             workThread.Start();
@@ -113,7 +113,7 @@ namespace ObteVex
                 bitCount_ = 8;
             bool retValue = false;
             //如果密码长度不足8位，用0补足。
-            accPassword = accPassword.PadRight(8, '0');
+            accPassword = (accPassword ?? "").PadRight(8, '0');
 
             if (readType == ReadType.单次)//单次读取
             {
