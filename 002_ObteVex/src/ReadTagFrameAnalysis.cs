@@ -62,8 +62,9 @@ namespace ObteVex
             int firstLen = 20;      //起始帧头16+MacOpSuccess2+BufferLength2
             len = firstLen + len2;   //起始帧头16+MacOpSuccess2+BufferLength2+标签数据len2
 
-            // Implausible lengths consume one byte so the caller moves past a false 0x01 head.
-            if (len2 < 0 || len2 > (20 + 30))
+            // Implausible lengths, including those too short for the 2-byte CRC, consume one byte
+            // so the caller moves past a false 0x01 head.
+            if (len2 < 2 || len2 > (20 + 30))
             {
                 len = 1;
                 return true;

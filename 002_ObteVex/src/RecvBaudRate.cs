@@ -12,7 +12,7 @@ namespace ObteVex
         protected override void ParseBody(byte[] data)
         {
             //获取数据
-            if ((this.bCmd & 0x80) == 0x80)
+            if ((this.bCmd & 0xC0) == 0x80)
             {
                 IsReadSuc = true;
                 System.ByteBuffer byteBuffer = new System.ByteBuffer(data);

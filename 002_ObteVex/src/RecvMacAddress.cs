@@ -12,9 +12,9 @@ namespace ObteVex
 
         protected override void ParseBody(byte[] data)
         {
-            // A set high bit means success and the first six bytes are formatted as a dashed MAC
-            // address.
-            if ((bCmd & 0x80) == 0x80)
+            // Top bits 10 mean success and the first six bytes are formatted as a dashed MAC
+            // address; 11 is an error answer.
+            if ((bCmd & 0xC0) == 0x80)
             {
                 IsReadSuc = true;
                 sMacAddress = string.Format("{0:X2}-{1:X2}-{2:X2}-{3:X2}-{4:X2}-{5:X2}", data[0], data[1], data[2],

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace ObteVex
 {
@@ -102,9 +103,9 @@ namespace ObteVex
              uint index = (uint)Array.IndexOf(vdata, (byte)0x01);
             if (index == uint.MaxValue)
                 return;
-            // At least 15 bytes from the start byte are needed because the error path reads
+            // At least 16 bytes from the start byte are needed because the error path reads
             // offsets 14 and 15.
-            if (vdata.Length < (index + 15))
+            if (vdata.Length < (index + 16))
                 return;
             if (vdata[index + 2] == 0x05)//一般响应
             {
@@ -163,12 +164,11 @@ namespace ObteVex
                     byte[] tmparr = new byte[2] { vdata[index + 15], vdata[index + 14] };
                     ErrCode = BitConverter.ToString(tmparr).Replace("-", "");
 
-                    // The error code only overrides a success already set by a 0x05 record;
-                    // int.Parse throws on hex letters, and that exception leaves FrameAnalysis
-                    // through its catch as false.
+                    // The error code, in hex, only overrides a success already set by a 0x05
+                    // record.
                     if (bKillSuccess)
                     {
-                        if (int.Parse(ErrCode) != 0)
+                        if (int.Parse(ErrCode, NumberStyles.HexNumber) != 0)
                         {
                             bKillSuccess = false;
                             return;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using ObteVex;
 namespace ObteVex
 {
@@ -175,8 +176,8 @@ namespace ObteVex
                     // pair, e.g. 0x00 and 0x12 give "0012".
                     byte[] FID = new byte[2] { data[SndPos - 5], data[SndPos - 6] };
                     ErrCode = BitConverter.ToString(FID).Replace("-", "");
-                    // Any code other than zero counts as a failed write.
-                    if (Int32.Parse(ErrCode) != 0)
+                    // Any code other than zero, read as hex, counts as a failed write.
+                    if (Int32.Parse(ErrCode, NumberStyles.HexNumber) != 0)
                     {
                         bWriteSuccess = false;
                     }

@@ -50,15 +50,13 @@ namespace ObteVex
 
         protected override void ParseBody(byte[] data)
         {
-            // The fields are read in order: a 2-byte Ms_Ctr, two 4-byte ints, then the byte at
-            // offset 4.
+            // The fields are read in order: a 2-byte Ms_Ctr, two 4-byte ints, then the byte after
+            // ID.
             System.ByteBuffer byBuffer = new System.ByteBuffer(data);
             Ms_Ctr = byBuffer.GetUShort2_S();
             Counter = byBuffer.GetInt();
             ID = byBuffer.GetInt();
-            // Get(4) takes an absolute index, so Debug_Len is taken from offset 4 of the body
-            // rather than after ID.
-            Debug_Len = byBuffer.Get(4);
+            Debug_Len = byBuffer.Get();
         }
 
     }

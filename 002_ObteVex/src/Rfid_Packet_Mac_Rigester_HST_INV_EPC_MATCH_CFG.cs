@@ -85,9 +85,10 @@ namespace ObteVex
             // Match enabled is bit 0 of the reversed register value.
             MacRegister.Match_Enabled Match_En = (MacRegister.Match_Enabled)(valu & 0x0001);
             MacRegister.Match_Type Match_T = MacRegister.Match_Type.Matching;//强制匹配模式
-            int Match_Target = (valu >> 14) & 0xff;
-            int Match_action = (valu >> 11) & 0xff;
-            int Match_Session = (valu >> 20) & 0xff;
+            // Bits 2-10 hold the match length, 11-19 the offset and 20-31 are reserved.
+            match_length = (valu >> 2) & 0x1FF;
+            match_offset = (valu >> 11) & 0x1FF;
+            reserved_31_20 = (valu >> 20) & 0xFFF;
 
             // This is a second pass over the same bytes: the first four are skipped, and
             // iMatchData is taken from bytes 4..7.
