@@ -20,8 +20,7 @@ namespace ObteVex.Tests
             Assert.Equal(927.25, all[49], 3);
             // Plan A lists channels 0-15 out of order; the result follows the channel index.
             Assert.Equal(Enumerable.Range(0, 16).Select(i => 902.75 + i * 0.5), fcc.GetPlanAFreqList(), new DoubleEq());
-            Assert.Equal(16, fcc.GetPlanBFreqList().Length);
-            Assert.Equal(915.75, fcc.GetPlanBFreqList()[0], 3);
+            Assert.Equal(Enumerable.Range(28, 16).Select(i => 902.75 + i * 0.5), fcc.GetPlanBFreqList(), new DoubleEq());
 
             FreqRangeLib ce = new FreqRangeLib("CE");
             Assert.Equal(new[] { 865.7, 866.3, 866.9, 867.5 }, ce.GetAllFreqList(), new DoubleEq());

@@ -21,7 +21,7 @@ namespace ObteVex.FreqRange
             // StrA and StrB list channel indexes separated by '-'. They are parsed as decimal
             // integers, and indexes outside 0 to MaxFreqNum-1 are ignored.
             this.StrA = "00-04-08-12-01-05-09-13-02-06-10-14-03-07-11-15";
-            this.StrB = "28-32-36-40-29-33-37-41-30-34-26-38-31-35-39-43";
+            this.StrB = "28-32-36-40-29-33-37-41-30-34-38-42-31-35-39-43";
 
             
         }

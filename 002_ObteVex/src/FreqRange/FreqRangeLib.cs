@@ -12,8 +12,8 @@ namespace ObteVex.FreqRange
 
             FreqRangeFactory factory = new FreqRangeFactory();
 
-            // If the factory returns null for the area, the list methods return empty arrays.
-            // GetFreqRangeOemData would then throw NullReferenceException.
+            // If the factory returns null for the area, the list methods return empty arrays and
+            // GetFreqRangeOemData returns false.
             baseLib = factory.GetRFInstance(area);
         }
 
@@ -24,7 +24,9 @@ namespace ObteVex.FreqRange
         /// <returns></returns>
         public bool GetFreqRangeOemData(List<string> freq, out string[] oemaddr, out string[] oemdata)
         {
-
+            oemaddr = oemdata = null;
+            if (baseLib == null)
+                return false;
             return baseLib.GetFreqRangeOemData(freq, out oemaddr, out oemdata);
         }
 
