@@ -20,11 +20,11 @@ namespace ObteVex
         /// </summary>
         public static byte[] CMD_18K6C_INVENTORY = HstCmd(MacCommandDef.CMD_18K6CINV);
         public static byte[] CMD_18K6C_READ = HstCmd(MacCommandDef.CMD_18K6CREAD);
-        public static byte[] CMD_18K6C_READ_0x04 = HstCmd(MacCommandDef.CMD_ENGTEST);
-        public static byte[] CMD_18K6C_READ_0x1B = HstCmd(MacCommandDef.CMD_CALIBRATE_GG);
-        public static byte[] CMD_18K6C_READ_0x24 = HstCmd(MacCommandDef.CMD_CALIBRATE_DC_OFFSET);
-        public static byte[] CMD_18K6C_READ_0x27 = HstCmd(MacCommandDef.CMD_SET_FREQUENCY);
-        public static byte[] CMD_18K6C_READ_0x2C = HstCmd(MacCommandDef.CMD_CALIBRATE_PA_BIAS);
+        public static byte[] CMD_ENGTEST = HstCmd(MacCommandDef.CMD_ENGTEST);
+        public static byte[] CMD_CALIBRATE_GG = HstCmd(MacCommandDef.CMD_CALIBRATE_GG);
+        public static byte[] CMD_CALIBRATE_DC_OFFSET = HstCmd(MacCommandDef.CMD_CALIBRATE_DC_OFFSET);
+        public static byte[] CMD_SET_FREQUENCY = HstCmd(MacCommandDef.CMD_SET_FREQUENCY);
+        public static byte[] CMD_CALIBRATE_PA_BIAS = HstCmd(MacCommandDef.CMD_CALIBRATE_PA_BIAS);
 
         /// <summary>
         /// Converter board commands. An answer comes back with 0x80 added, an error answer with

@@ -232,7 +232,6 @@ namespace ObteVex
 		public bool WriteTagData(int antennaIndex, MemoryBank memoryBank, string postTagData, string newTagData, MaskMatch maskMatch, string accPassword, out string strErr)
 		{
 			strErr = "";
-			string strAnt = antennaIndex.ToString();
 			// Antenna 4 is mapped to port 0 and 0-3 pass through; any other value is used
 			// unchanged.
 			switch (antennaIndex)
@@ -305,9 +304,9 @@ namespace ObteVex
 			string mask = Convert.ToString(wordcount, 2);
 			mask = mask.PadLeft(5, '0');
 			mask = mask.PadRight(16, '0');
-			byte[] bCrc = new byte[4];
+			byte[] bNibbles = new byte[4];
 			string newMask = "";
-			for (int icount = 0; icount < bCrc.Length; icount++)
+			for (int icount = 0; icount < bNibbles.Length; icount++)
 			{
 				// Each 4-bit slice becomes one hex digit, so newMask is always four hex
 				// characters, one 16-bit word.
@@ -429,7 +428,7 @@ namespace ObteVex
 			MACRegisterSendWritePacket packet = new MACRegisterSendWritePacket();//写操作
 			packet.MacAccessType = GlobalParm.HOST_REG_REQ_ACCESS_WRITE;
 			packet.RegisterAddress = MacRigesterDef.HST_CMD;
-			packet.MacInvData = 18;
+			packet.MacInvData = (ushort)MacCommandDef.CMD_18K6CLOCK;
 			byte[] bData = packet.GetPacketData();
 			Rfid_Packet_18K6C_Lock rpw = new Rfid_Packet_18K6C_Lock();
 			rpw.strLockData = strLockData;
@@ -519,8 +518,7 @@ namespace ObteVex
 				return false;
 			// The cast in WriteMac_HST_RFTC_ANTSENSRESTHRSH keeps only the low 16 bits, so this
 			// sends 0xFFFF.
-			int hstRftc = 0x000FFFFF;
-			if (!WriteMac_HST_RFTC_ANTSENSRESTHRSH(hstRftc))
+			if (!WriteMac_HST_RFTC_ANTSENSRESTHRSH(0x000FFFFF))
 				return false;
 			return true;
 		}
@@ -606,11 +604,11 @@ namespace ObteVex
 			if (!MACRegisterWriteUshortData.WriteMac_HST_RFTC_CURRENT_PROFILE(connTool, newprofile))
 				return false;
 			//调用
-			if (!WriteMac_HST_RFTC_CURRENT_Param(0x19))   //0x19.设置当前链路通信的属性数据
+			if (!WriteMac_HST_CMD((int)MacCommandDef.CMD_UPDATELINKPROFILE))   //0x19.设置当前链路通信的属性数据
 				return false;
 			if (newprofile >= 3)
 			{
-				if (!WriteMac_HST_RFTC_CURRENT_Param(0x15))
+				if (!WriteMac_HST_CMD(0x15))
 					return false;   //0x15.设置当前链路通信属性参数
 				if (!MACRegisterWriteUshortData.WriteMac_HST_RFTC_CURRENT_PROFILE(connTool, 3))
 					return false;
@@ -638,7 +636,7 @@ namespace ObteVex
 				return false;
 			if (!ReadMac_MAC_ERROR(out strMacErr))
 				return false;
-			if (!WriteMac_HST_RFTC_CURRENT_Param(0x27))
+			if (!WriteMac_HST_CMD((int)MacCommandDef.CMD_SET_FREQUENCY))
 				return false;
 			if (!ReadMac_MAC_ERROR(out strMacErr))
 				return false;
@@ -750,12 +748,12 @@ namespace ObteVex
 			if (strSelect.Length <= 0)
 				return false;
 			string formatSelect = GlobalParm.FormatTagMaskData(strSelect, maskBitCount, out selectCount);
-			byte[] bSelectData;
-			byte[] bSelectLenData;
+			byte[] bRegAdd;
+			byte[] bRegData;
 			for (int i = 0; i < selectCount; i++)
 			{
-				GlobalParm.CalcTagMaskSplitSelectData(formatSelect, i, out bSelectData, out bSelectLenData);
-				if (!WriteMac_HST_TAGMSK_DATA_ByByte(bSelectData, bSelectLenData))
+				GlobalParm.CalcTagMaskSplitSelectData(formatSelect, i, out bRegAdd, out bRegData);
+				if (!WriteMac_HST_TAGMSK_DATA_ByByte(bRegAdd, bRegData))
 					return false;
 			}
 			return true;
@@ -769,14 +767,14 @@ namespace ObteVex
 			if (postTagData.Length <= 0)
 				return false;
 			// Each hex char is 4 bits: 24 chars give a 96-bit mask.
-			int intPostTagData = postTagData.Length * 4;
-			string formatPT = GlobalParm.FormatTagMaskData(postTagData, intPostTagData, out selectCount);
-			byte[] bSelectData;
-			byte[] bSelectLenData;
+			int postBitCount = postTagData.Length * 4;
+			string formatPT = GlobalParm.FormatTagMaskData(postTagData, postBitCount, out selectCount);
+			byte[] bRegAdd;
+			byte[] bRegData;
 			for (int i = 0; i < selectCount; i++)
 			{
-				GlobalParm.CalcTagMaskPostSingulationData(formatPT, i, out bSelectData, out bSelectLenData);
-				if (!WriteMac_HST_TAGMSK_DATA_ByByte(bSelectData, bSelectLenData))
+				GlobalParm.CalcTagMaskPostSingulationData(formatPT, i, out bRegAdd, out bRegData);
+				if (!WriteMac_HST_TAGMSK_DATA_ByByte(bRegAdd, bRegData))
 					return false;
 			}
 			if (!setPostSingulationEnable(true))
@@ -791,7 +789,7 @@ namespace ObteVex
 			// gives "00000180". Length 0 gives "0000000" plus the match digit.
 			string strMatch = ((int)maskMatch).ToString();//0x00--和Select指令的Mask匹配  0x01 -- 不匹配
 			string strLen = string.Format("{0:X4}", postLength);
-			string strPostLen = strLen.TrimStart('0').ToString();
+			string strPostLen = strLen.TrimStart('0');
 			string strPostVal = (strPostLen + strMatch).PadLeft(8, '0');
 			return MACRegisterWriteUshortData.Write_Mac_HST_INV_EPC_MATCH_CFG(connTool, GlobalParm.String2ByteCode_S(strPostVal));
 		}
@@ -802,12 +800,12 @@ namespace ObteVex
 			if (strSelect.Length <= 0)
 				return false;
 			string formatSelect = GlobalParm.FormatTagMaskData(strSelect, maskBitCount, out selectCount);
-			byte[] bSelectData;
-			byte[] bSelectLenData;
+			byte[] bRegAdd;
+			byte[] bRegData;
 			for (int i = 0; i < selectCount; i++)
 			{
-				GlobalParm.CalcTagMaskPostSingulationData(formatSelect, i, out bSelectData, out bSelectLenData);
-				if (!WriteMac_HST_TAGMSK_DATA_ByByte(bSelectData, bSelectLenData))
+				GlobalParm.CalcTagMaskPostSingulationData(formatSelect, i, out bRegAdd, out bRegData);
+				if (!WriteMac_HST_TAGMSK_DATA_ByByte(bRegAdd, bRegData))
 					return false;
 			}
 			return true;
@@ -844,12 +842,12 @@ namespace ObteVex
 			strTagData = GlobalParm.FormatWriteTagData(strTagData, out packetCount);
 			for (int i = 0; i < packetCount; i++)
 			{
-				byte[] bPacketData;
-				byte[] bPacketLenData;
+				byte[] bRegAdd;
+				byte[] bRegData;
 				// The word index is the packet index plus bankOffset, so bankOffset shifts where
 				// the whole block lands in tag memory.
-				GlobalParm.CalcWriteTagData(strTagData, i + bankOffset, i, out bPacketData, out bPacketLenData);
-				if (!WriteMac_HST_TAGMSK_DATA_ByByte(bPacketData, bPacketLenData))
+				GlobalParm.CalcWriteTagData(strTagData, i + bankOffset, i, out bRegAdd, out bRegData);
+				if (!WriteMac_HST_TAGMSK_DATA_ByByte(bRegAdd, bRegData))
 					return false;
 			}
 			return true;
@@ -909,7 +907,7 @@ namespace ObteVex
 
 
 		//0x4002
-		private bool SendUartCmdControl_Ox4002(out string strMsg)
+		private bool SendUartCmdControl_0x4002(out string strMsg)
 		{
 			byte[] bData = GlobalParm.WeaveDataFrame(0x00, UartControlCommandDef.UartAbortControlCommand_Ox4002);
 			bool ret = connTool.SendData(bData);
@@ -979,7 +977,7 @@ namespace ObteVex
 		private bool Write_Mac_HST_INV_EPC_MATCH_CFG(bool isMatchEnable, bool isMatchOnEpc,
 													 int iMatchLen, int matchOffset)
 		{
-			byte[] bData = ProgressEpcMathcCfg(isMatchEnable, isMatchOnEpc, iMatchLen, matchOffset);
+			byte[] bData = ProgressEpcMatchCfg(isMatchEnable, isMatchOnEpc, iMatchLen, matchOffset);
 			MACRegisterSendWritePacketByteData rspd = new MACRegisterSendWritePacketByteData();
 			rspd.MacAccessType = GlobalParm.HOST_REG_REQ_ACCESS_WRITE;
 			rspd.RegisterAddress = MacRigesterDef.HST_INV_EPC_MATCH_CFG;
@@ -993,7 +991,7 @@ namespace ObteVex
 		/// on-EPC flag, bits 2-10 hold the length and bits 11-19 the offset. For example, enable on
 		/// EPC with length 96 and offset 0 gives 0x181 and the bytes {0x81,0x01,0x00,0x00}.
 		/// </summary>
-		private byte[] ProgressEpcMathcCfg(bool isMatchEnable, bool isMatchOnEpc, int iMatchLen, int matchOffset)
+		private byte[] ProgressEpcMatchCfg(bool isMatchEnable, bool isMatchOnEpc, int iMatchLen, int matchOffset)
 		{
 			string strMatchEnable = isMatchEnable ? "1" : "0";
 			string strMatchOnEpc = isMatchOnEpc ? "0" : "1";
@@ -1002,14 +1000,14 @@ namespace ObteVex
 			string strMatchLen = Convert.ToString(iMatchLen, 2).PadLeft(9, '0');
 			matchOffset = matchOffset & 0x1FF;
 			string strMatchOffset = Convert.ToString(matchOffset, 2).PadLeft(9, '0');
-			string strAk = strMatchOffset + strMatchLen + strMatchOnEpc + strMatchEnable;
-			strAk = strAk.PadLeft(32, '0');
-			byte[] bAk = new byte[4];
-			bAk[3] = Convert.ToByte(strAk.Substring(0, 8), 2);
-			bAk[2] = Convert.ToByte(strAk.Substring(8, 8), 2);
-			bAk[1] = Convert.ToByte(strAk.Substring(16, 8), 2);
-			bAk[0] = Convert.ToByte(strAk.Substring(24, 8), 2);
-			return bAk;
+			string strMatchCfg = strMatchOffset + strMatchLen + strMatchOnEpc + strMatchEnable;
+			strMatchCfg = strMatchCfg.PadLeft(32, '0');
+			byte[] bMatchCfg = new byte[4];
+			bMatchCfg[3] = Convert.ToByte(strMatchCfg.Substring(0, 8), 2);
+			bMatchCfg[2] = Convert.ToByte(strMatchCfg.Substring(8, 8), 2);
+			bMatchCfg[1] = Convert.ToByte(strMatchCfg.Substring(16, 8), 2);
+			bMatchCfg[0] = Convert.ToByte(strMatchCfg.Substring(24, 8), 2);
+			return bMatchCfg;
 		}
 
 		//12.TAGACC_DESC_CFG(0x00C6)
@@ -1076,11 +1074,11 @@ namespace ObteVex
 		{
 			if (killpwd.Length > 8)
 				killpwd = killpwd.Substring(0, 8);
-			MACRegisterSendWritePacketByteData mAccPwd = new MACRegisterSendWritePacketByteData();
-			mAccPwd.MacAccessType = GlobalParm.HOST_REG_REQ_ACCESS_WRITE;
-			mAccPwd.RegisterAddress = MacRigesterDef.HST_TAGACC_KILLPWD;
-			mAccPwd.MacInvData = GlobalParm.String2ByteCode_S(killpwd);
-			byte[] packetData = mAccPwd.GetPacketData();
+			MACRegisterSendWritePacketByteData mKillPwd = new MACRegisterSendWritePacketByteData();
+			mKillPwd.MacAccessType = GlobalParm.HOST_REG_REQ_ACCESS_WRITE;
+			mKillPwd.RegisterAddress = MacRigesterDef.HST_TAGACC_KILLPWD;
+			mKillPwd.MacInvData = GlobalParm.String2ByteCode_S(killpwd);
+			byte[] packetData = mKillPwd.GetPacketData();
 			return connTool.SendData(packetData);
 		}
 
@@ -1132,7 +1130,6 @@ namespace ObteVex
 		//读取强度阈值
 		private bool ReadMac_HST_RFTC_ANTSENSRESTHRSH()
 		{
-			int hrftc = 0;
 			MACRegisterSendWritePacket rspd = new MACRegisterSendWritePacket();
 			rspd.MacAccessType = GlobalParm.HOST_REG_REQ_ACCESS_READ;
 			rspd.RegisterAddress = MacRigesterDef.HST_RFTC_ANTSENSRESTHRSH;
@@ -1141,7 +1138,6 @@ namespace ObteVex
 			if (connTool.SendData(packetData, rap))
 			{
 				rap = (Rfid_Packet_Mac_Rigester_HST_RFTC_ANTSENSRESTHRSH_0x0b12)connTool.FrameAnalysis;
-				hrftc = rap.iData;
 				return true;
 			}
 			return false;
@@ -1254,16 +1250,15 @@ namespace ObteVex
 		///<summary>
 		/// 写入RFTC链路的属性参数
 		///</summary>
-		private bool WriteMac_HST_RFTC_CURRENT_Param(int iData)
+		private bool WriteMac_HST_CMD(int iCmd)
 		{
 			MACRegisterSendWritePacket rspd = new MACRegisterSendWritePacket();
 			rspd.MacAccessType = GlobalParm.HOST_REG_REQ_ACCESS_WRITE;
 			rspd.RegisterAddress = MacRigesterDef.HST_CMD;
-			rspd.MacInvData = (UInt16)iData;
+			rspd.MacInvData = (UInt16)iCmd;
 			Rfid_Packet_Mac_Rigester_HST_CMD_0xf000 rap = new Rfid_Packet_Mac_Rigester_HST_CMD_0xf000();
 			byte[] packetData = rspd.GetPacketData();
-			bool ret = connTool.SendData(packetData, rap);
-			return ret;
+			return connTool.SendData(packetData, rap);
 		}
 		//Mac_MAC_ERROR(0x0005)
 		private bool ReadMac_MAC_ERROR(out string macErr)
@@ -1311,7 +1306,7 @@ namespace ObteVex
 			MACRegisterSendWritePacket mspd = new MACRegisterSendWritePacket();
 			mspd.MacAccessType = GlobalParm.HOST_REG_REQ_ACCESS_WRITE;
 			mspd.RegisterAddress = MacRigesterDef.HST_CMD;
-			mspd.MacInvData = 24;//0x0018;
+			mspd.MacInvData = (ushort)MacCommandDef.CMD_CWOFF;//0x0018;
 			byte[] packetData = mspd.GetPacketData();
 			Rfid_Packet_TestControl_CwOnOrOff rw = new Rfid_Packet_TestControl_CwOnOrOff();
 			for (int i = 0; i < 3; i++)
@@ -1331,7 +1326,7 @@ namespace ObteVex
 			MACRegisterSendWritePacket mspd = new MACRegisterSendWritePacket();
 			mspd.MacAccessType = GlobalParm.HOST_REG_REQ_ACCESS_WRITE;
 			mspd.RegisterAddress = MacRigesterDef.HST_CMD;
-			mspd.MacInvData = 23;//0x0017;
+			mspd.MacInvData = (ushort)MacCommandDef.CMD_CWON;//0x0017;
 			byte[] packetData = mspd.GetPacketData();
 			Rfid_Packet_TestControl_CwOnOrOff rw = new Rfid_Packet_TestControl_CwOnOrOff();
 			for (int i = 0; i < 3; i++)
@@ -1400,7 +1395,7 @@ namespace ObteVex
 			MACRegisterSendWritePacket mspd = new MACRegisterSendWritePacket();
 			mspd.MacAccessType = GlobalParm.HOST_REG_REQ_ACCESS_WRITE;
 			mspd.RegisterAddress = MacRigesterDef.HST_CMD;
-			mspd.MacInvData = 3;// 0x0003;
+			mspd.MacInvData = (ushort)MacCommandDef.CMD_RDOEM;// 0x0003;
 			byte[] packetData = mspd.GetPacketData();
 			Rfid_Packet_Oem_Read_0x03 rw = new Rfid_Packet_Oem_Read_0x03();
 			if (connTool.SendData(packetData, rw))
@@ -1451,7 +1446,7 @@ namespace ObteVex
 			MACRegisterSendWritePacket mspd = new MACRegisterSendWritePacket();
 			mspd.MacAccessType = GlobalParm.HOST_REG_REQ_ACCESS_WRITE;
 			mspd.RegisterAddress = MacRigesterDef.HST_CMD;
-			mspd.MacInvData = 2;//0x0002
+			mspd.MacInvData = (ushort)MacCommandDef.CMD_WROEM;//0x0002
 			byte[] packetData = mspd.GetPacketData();
 			Rfid_Packet_Oem_Read_0x02 rw = new Rfid_Packet_Oem_Read_0x02();
 			if (connTool.SendData(packetData, rw))
@@ -1505,12 +1500,12 @@ namespace ObteVex
 			byte[] packetData = rspd.GetPacketData();
 			return connTool.SendData(packetData);
 		}
-		private bool WriteMac_HST_TAGMSK_DATA_ByByte(byte[] bRegAdd, byte[] iData)
+		private bool WriteMac_HST_TAGMSK_DATA_ByByte(byte[] bRegAdd, byte[] bData)
 		{
 			MACRegisterSendWritePacketByteData rspd = new MACRegisterSendWritePacketByteData();
 			rspd.MacAccessType = GlobalParm.HOST_REG_REQ_ACCESS_WRITE;
 			rspd.RegisterAddress = bRegAdd;
-			rspd.MacInvData = iData;
+			rspd.MacInvData = bData;
 			byte[] packetData = rspd.GetPacketData();
 			return connTool.SendData(packetData);
 		}
@@ -1528,7 +1523,7 @@ namespace ObteVex
 			MACRegisterSendWritePacket packet = new MACRegisterSendWritePacket();//写操作
 			packet.MacAccessType = GlobalParm.HOST_REG_REQ_ACCESS_WRITE;
 			packet.RegisterAddress = MacRigesterDef.HST_CMD;
-			packet.MacInvData = 19;
+			packet.MacInvData = (ushort)MacCommandDef.CMD_18K6CKILL;
 			byte[] bData = packet.GetPacketData();
 			Rfid_Packet_18K6C_Kill rpw = new Rfid_Packet_18K6C_Kill();
 			rpw.strKillData = strKillData;
@@ -1548,7 +1543,7 @@ namespace ObteVex
 			MACRegisterSendWritePacketByteData packet = new MACRegisterSendWritePacketByteData();//写操作
 			packet.MacAccessType = GlobalParm.HOST_REG_REQ_ACCESS_WRITE;
 			packet.RegisterAddress = MacRigesterDef.HST_CMD;
-			packet.MacInvData = new byte[] { 0x0F, 0x00, 0x00, 0x00 };
+			packet.MacInvData = new byte[] { (byte)MacCommandDef.CMD_18K6CINV, 0x00, 0x00, 0x00 };
 			byte[] bData = packet.GetPacketData();
 			return connTool.SendData(bData);
 		}
@@ -1593,14 +1588,14 @@ namespace ObteVex
 				writedata = writedata.PadLeft(8, '0');
 
 
-			byte[] bRegAdd = new byte[4];
-			bRegAdd = GlobalParm.String2ByteCode_S(cmddata);
-			if (!WriteOem_DATA_ByByte(MacRigesterDef.HST_OEM_ADDR, bRegAdd))
+			byte[] bRegValue;
+			bRegValue = GlobalParm.String2ByteCode_S(cmddata);
+			if (!WriteOem_DATA_ByByte(MacRigesterDef.HST_OEM_ADDR, bRegValue))
 				return false;
-			bRegAdd = GlobalParm.String2ByteCode_S(writedata);
-			if (!WriteOem_DATA_ByByte(MacRigesterDef.HST_OEM_DATA, bRegAdd))
+			bRegValue = GlobalParm.String2ByteCode_S(writedata);
+			if (!WriteOem_DATA_ByByte(MacRigesterDef.HST_OEM_DATA, bRegValue))
 				return false;
-			if (!WriteMac_HST_RFTC_CURRENT_Param(0x02))
+			if (!WriteMac_HST_CMD((int)MacCommandDef.CMD_WROEM))
 				return false;
 			return true;
 		}
@@ -1660,7 +1655,7 @@ namespace ObteVex
 		/// <returns></returns>
 		public bool ResetOem(out string errMsg)
 		{
-			if (!SendUartCmdControl_Ox4002(out errMsg))
+			if (!SendUartCmdControl_0x4002(out errMsg))
 				return false;
 			return true;
 		}
@@ -1709,8 +1704,8 @@ namespace ObteVex
 				strVra9 = "0";
 			else
 			{
-				byte[] bBaudRat = GlobalParm.intTo4Bytes(iBaudRate);
-				strVra9 = BitConverter.ToString(bBaudRat).Replace("-", "");
+				byte[] bBaudRate = GlobalParm.intTo4Bytes(iBaudRate);
+				strVra9 = BitConverter.ToString(bBaudRate).Replace("-", "");
 			}
 			for (int i = 0; i < 2; i++)
 			{
@@ -2065,12 +2060,12 @@ namespace ObteVex
 						if (iIp == sValue)
 						{
 							RegistryKey keyPeer = systree.OpenSubKey(name, true);
-							object result1 = keyPeer.GetValue("TcpAckFrequency");
-							int iResult1 = 0;
-							if (result1 != null)
-								iResult1 = int.Parse(result1.ToString());
+							object ackFrequency = keyPeer.GetValue("TcpAckFrequency");
+							int iAckFrequency = 0;
+							if (ackFrequency != null)
+								iAckFrequency = int.Parse(ackFrequency.ToString());
 
-							switch (iResult1)
+							switch (iAckFrequency)
 							{
 
 								case 0:
@@ -2227,12 +2222,12 @@ namespace ObteVex
 		/// <summary>
 		/// 0x0109设置默认Profile 测试算法不需要该项
 		/// </summary>
-		private bool AlgorithmSet_HST_INV_CFG(int iBank)
+		private bool AlgorithmSet_HST_INV_CFG(int iAlgorithm)
 		{
 			MACRegisterSendWritePacket rspd = new MACRegisterSendWritePacket();
 			rspd.MacAccessType = GlobalParm.HOST_REG_REQ_ACCESS_WRITE;
 			rspd.RegisterAddress = MacRigesterDef.HST_INV_CFG;
-			rspd.MacInvData = (UInt16)iBank;
+			rspd.MacInvData = (UInt16)iAlgorithm;
 			byte[] packetData = rspd.GetPacketData();
 			return connTool.SendData(packetData);
 		}
@@ -2249,20 +2244,19 @@ namespace ObteVex
 			if (connTool.SendData(packetData, rap))
 			{
 				rap = (Rfid_Packet_Mac_Rigester_HST_INV_CFG)connTool.FrameAnalysis;
-				int iCfg = rap.inv_algo;
-				return iCfg;
+				return rap.inv_algo;
 			}
 			return 9;
 		}
 		/// <summary>
 		/// 选择读算法
 		/// </summary>
-		private bool AlgorithmSet_HST_INV_SEL(int iBank)
+		private bool AlgorithmSet_HST_INV_SEL(int iAlgorithm)
 		{
 			MACRegisterSendWritePacket rspd = new MACRegisterSendWritePacket();
 			rspd.MacAccessType = GlobalParm.HOST_REG_REQ_ACCESS_WRITE;
 			rspd.RegisterAddress = MacRigesterDef.HST_INV_SEL;
-			rspd.MacInvData = (UInt16)iBank;
+			rspd.MacInvData = (UInt16)iAlgorithm;
 			byte[] packetData = rspd.GetPacketData();
 			return connTool.SendData(packetData);
 		}
@@ -2271,15 +2265,15 @@ namespace ObteVex
 		/// </summary>
 		/// <param name="iStartQ"></param>
 		/// <param name="iMaxQ"></param>
-		/// <param name="MinQ"></param>
+		/// <param name="iMinQ"></param>
 		/// <param name="iTmult"></param>
 		/// <returns></returns>
-		private bool AlgorithmSet_HST_INV_ALG_PARM_0(int iStartQ, int iMaxQ, int MinQ, int iTmult)
+		private bool AlgorithmSet_HST_INV_ALG_PARM_0(int iStartQ, int iMaxQ, int iMinQ, int iTmult)
 		{
 			MACRegisterSendWritePacketByteDataReverse rspd = new MACRegisterSendWritePacketByteDataReverse();
 			rspd.MacAccessType = GlobalParm.HOST_REG_REQ_ACCESS_WRITE;
 			rspd.RegisterAddress = MacRigesterDef.HST_INV_ALG_PARM_0;
-			rspd.MacInvData = progressHstInvAlgParm0(iStartQ, iMaxQ, MinQ, iTmult);
+			rspd.MacInvData = progressHstInvAlgParm0(iStartQ, iMaxQ, iMinQ, iTmult);
 			byte[] packetData = rspd.GetPacketData();
 			return connTool.SendData(packetData);
 		}
@@ -2288,12 +2282,12 @@ namespace ObteVex
 		/// as a little-endian word is the 0x40F4 that SetAlgorithm writes. Each Q value must fit in
 		/// 4 bits and tmult in 8, or a padded string grows and Convert.ToByte throws.
 		/// </summary>
-		private byte[] progressHstInvAlgParm0(int iStartQ, int iMaxQ, int MinQ, int iTmult)
+		private byte[] progressHstInvAlgParm0(int iStartQ, int iMaxQ, int iMinQ, int iTmult)
 		{
 			byte[] bData = new byte[4];
 			string strStartQ = Convert.ToString(iStartQ, 2).PadLeft(4, '0');
 			string strMaxQ = Convert.ToString(iMaxQ, 2).PadLeft(4, '0');
-			string strMinQ = Convert.ToString(MinQ, 2).PadLeft(4, '0');
+			string strMinQ = Convert.ToString(iMinQ, 2).PadLeft(4, '0');
 			string strTmult = Convert.ToString(iTmult, 2).PadLeft(8, '0');
 			// Low byte is maxQ in the high nibble and startQ in the low nibble.
 			bData[0] = Convert.ToByte(strMaxQ + strStartQ, 2);
@@ -2403,7 +2397,7 @@ namespace ObteVex
 			MACRegisterSendWritePacket rspd = new MACRegisterSendWritePacket();
 			rspd.MacAccessType = GlobalParm.HOST_REG_REQ_ACCESS_WRITE;
 			rspd.RegisterAddress = MacRigesterDef.HST_INV_ALG_PARM_3;
-			rspd.MacInvData = (UInt16)0;
+			rspd.MacInvData = 0;
 			byte[] packetData = rspd.GetPacketData();
 			return connTool.SendData(packetData);
 		}
@@ -2435,7 +2429,7 @@ namespace ObteVex
 			if (!ReadMac_MAC_ERROR(out strErr))
 				return 0;
 			//发送检测命令
-			if (!connTool.CheckAntennaEnable(GlobalParm.WeaveDataFrame(0x00, GlobalParm.CMD_18K6C_READ_0x04), MemoryBank.EPC))
+			if (!connTool.CheckAntennaEnable(GlobalParm.WeaveDataFrame(0x00, GlobalParm.CMD_ENGTEST), MemoryBank.EPC))
 				return 0;
 			if (!ReadMac_MAC_ERROR(out strErr))
 				return 0;
@@ -2474,7 +2468,7 @@ namespace ObteVex
 			//检测错误
 			if (!ReadMac_MAC_ERROR(out strErr))
 				return false;
-			if (!connTool.CheckAntennaEnable(GlobalParm.WeaveDataFrame(0x00, GlobalParm.CMD_18K6C_READ_0x27), MemoryBank.EPC))
+			if (!connTool.CheckAntennaEnable(GlobalParm.WeaveDataFrame(0x00, GlobalParm.CMD_SET_FREQUENCY), MemoryBank.EPC))
 				return false;
 			if (!ReadMac_MAC_ERROR(out strErr))
 				return false;
@@ -2487,7 +2481,7 @@ namespace ObteVex
 				return false;
 			if (!ReadMac_MAC_ERROR(out strErr))
 				return false;
-			if (!connTool.CheckAntennaEnable(GlobalParm.WeaveDataFrame(0x00, GlobalParm.CMD_18K6C_READ_0x04), MemoryBank.EPC))
+			if (!connTool.CheckAntennaEnable(GlobalParm.WeaveDataFrame(0x00, GlobalParm.CMD_ENGTEST), MemoryBank.EPC))
 				return false;
 			if (!ReadMac_MAC_ERROR(out strErr))
 				return false;
@@ -2506,7 +2500,7 @@ namespace ObteVex
 				return false;
 			if (!ReadMac_MAC_ERROR(out strErr))
 				return false;
-			if (!connTool.CheckAntennaEnable(GlobalParm.WeaveDataFrame(0x00, GlobalParm.CMD_18K6C_READ_0x04), MemoryBank.EPC))
+			if (!connTool.CheckAntennaEnable(GlobalParm.WeaveDataFrame(0x00, GlobalParm.CMD_ENGTEST), MemoryBank.EPC))
 				return false;
 			if (!ReadMac_MAC_ERROR(out strErr))
 				return false;
@@ -2519,7 +2513,7 @@ namespace ObteVex
 				return false;
 			if (!ReadMac_MAC_ERROR(out strErr))
 				return false;
-			if (!connTool.CheckAntennaEnable(GlobalParm.WeaveDataFrame(0x00, GlobalParm.CMD_18K6C_READ_0x04), MemoryBank.EPC))
+			if (!connTool.CheckAntennaEnable(GlobalParm.WeaveDataFrame(0x00, GlobalParm.CMD_ENGTEST), MemoryBank.EPC))
 				return false;
 			if (!ReadMac_MAC_ERROR(out strErr))
 				return false;
@@ -2532,7 +2526,7 @@ namespace ObteVex
 				return false;
 			if (!ReadMac_MAC_ERROR(out strErr))
 				return false;
-			if (!connTool.CheckAntennaEnable(GlobalParm.WeaveDataFrame(0x00, GlobalParm.CMD_18K6C_READ_0x04), MemoryBank.EPC))
+			if (!connTool.CheckAntennaEnable(GlobalParm.WeaveDataFrame(0x00, GlobalParm.CMD_ENGTEST), MemoryBank.EPC))
 				return false;
 			if (!ReadMac_MAC_ERROR(out strErr))
 				return false;
@@ -2552,7 +2546,7 @@ namespace ObteVex
 				return false;
 			if (!ReadMac_MAC_ERROR(out strErr))
 				return false;
-			if (!connTool.CheckAntennaEnable(GlobalParm.WeaveDataFrame(0x00, GlobalParm.CMD_18K6C_READ_0x04), MemoryBank.EPC))
+			if (!connTool.CheckAntennaEnable(GlobalParm.WeaveDataFrame(0x00, GlobalParm.CMD_ENGTEST), MemoryBank.EPC))
 				return false;
 			if (!ReadMac_MAC_ERROR(out strErr))
 				return false;
@@ -2572,7 +2566,7 @@ namespace ObteVex
 				return false;
 			if (!ReadMac_MAC_ERROR(out strErr))
 				return false;
-			if (!connTool.CheckAntennaEnable(GlobalParm.WeaveDataFrame(0x00, GlobalParm.CMD_18K6C_READ_0x04), MemoryBank.EPC))
+			if (!connTool.CheckAntennaEnable(GlobalParm.WeaveDataFrame(0x00, GlobalParm.CMD_ENGTEST), MemoryBank.EPC))
 				return false;
 			if (!ReadMac_MAC_ERROR(out strErr))
 				return false;
@@ -2594,7 +2588,7 @@ namespace ObteVex
 				if (!ReadMac_MAC_ERROR(out strErr))
 					return false;
 			}
-			if (!connTool.CheckAntennaEnable(GlobalParm.WeaveDataFrame(0x00, GlobalParm.CMD_18K6C_READ_0x1B), MemoryBank.EPC))
+			if (!connTool.CheckAntennaEnable(GlobalParm.WeaveDataFrame(0x00, GlobalParm.CMD_CALIBRATE_GG), MemoryBank.EPC))
 				return false;
 			if (!ReadMac_MAC_ERROR(out strErr))
 				return false;
@@ -2617,7 +2611,7 @@ namespace ObteVex
 				if (!ReadMac_MAC_ERROR(out strErr))
 					return false;
 			}
-			if (!connTool.CheckAntennaEnable(GlobalParm.WeaveDataFrame(0x00, GlobalParm.CMD_18K6C_READ_0x24), MemoryBank.EPC))
+			if (!connTool.CheckAntennaEnable(GlobalParm.WeaveDataFrame(0x00, GlobalParm.CMD_CALIBRATE_DC_OFFSET), MemoryBank.EPC))
 				return false;
 			if (!ReadMac_MAC_ERROR(out strErr))
 				return false;
@@ -2644,7 +2638,7 @@ namespace ObteVex
 				if (!ReadMac_MAC_ERROR(out strErr))
 					return false;
 			}
-			if (!connTool.CheckAntennaEnable(GlobalParm.WeaveDataFrame(0x00, GlobalParm.CMD_18K6C_READ_0x2C), MemoryBank.EPC))
+			if (!connTool.CheckAntennaEnable(GlobalParm.WeaveDataFrame(0x00, GlobalParm.CMD_CALIBRATE_PA_BIAS), MemoryBank.EPC))
 				return false;
 			if (!ReadMac_MAC_ERROR(out strErr))
 				return false;
@@ -2671,7 +2665,7 @@ namespace ObteVex
 				if (!ReadMac_MAC_ERROR(out strErr))
 					return false;
 			}
-			if (!connTool.CheckAntennaEnable(GlobalParm.WeaveDataFrame(0x00, GlobalParm.CMD_18K6C_READ_0x2C), MemoryBank.EPC))
+			if (!connTool.CheckAntennaEnable(GlobalParm.WeaveDataFrame(0x00, GlobalParm.CMD_CALIBRATE_PA_BIAS), MemoryBank.EPC))
 				return false;
 			if (!ReadMac_MAC_ERROR(out strErr))
 				return false;
