@@ -29,7 +29,7 @@ namespace ObteVex
                 // propagate to the caller.
                 Log.Fatal("无法创建类通讯连接实例“ObteVex.Conn" + putInPara.portType.ToString() + "“:" + ex.Message);
             }
-            return rfLib as ConnBase;
+            return rfLib;
         }
     }
 }

@@ -558,7 +558,7 @@ namespace ObteVex
                 return false;
             List<byte> tmplist = new List<byte>();
             int start, len;
-            TagData TagData;
+            TagData tagdata;
             lock (ThreadObject)
             {
                 spCom.ReadTimeout = readTimeOut;
@@ -566,7 +566,7 @@ namespace ObteVex
             // A stop left set by an earlier operation must not end this wait.
             stopReceive = false;
             DateTime dtNow = DateTime.Now;
-            bool b = false;
+            bool isOk = false;
             // Waits up to ten ReadTimeout periods, and the window restarts whenever 16 or more
             // bytes are read without a matching EPC frame.
             while (TimeSub(DateTime.Now, dtNow) < spCom.ReadTimeout * 10)
@@ -581,18 +581,17 @@ namespace ObteVex
                         spCom.Read(rData, 0, rData.Length);
                         tmplist.AddRange(rData);
                     }
-                    byte[] rData1 = tmplist.ToArray();
 
                     if (tmplist.Count < 16)
                     {
                         continue;
                     }
                     bool isOver;
-                    if (ReadTagFrameAnalysis.FrameAnalysisEpcData(tmplist.ToArray(), out start, out len, out TagData, out isOver))
+                    if (ReadTagFrameAnalysis.FrameAnalysisEpcData(tmplist.ToArray(), out start, out len, out tagdata, out isOver))
                     {
                         // Any valid EPC frame, or the end-of-inventory frame, counts as the
                         // antenna being usable.
-                        b = true;
+                        isOk = true;
                         break;
                     }
                     dtNow = DateTime.Now;
@@ -602,7 +601,7 @@ namespace ObteVex
             // Stops any other receive loop that shares the flag.
             stopReceive = true;
             tmplist.Clear();
-            return b;
+            return isOk;
         }
         /// <summary>
         /// 检查是否存在标签数据

@@ -56,11 +56,11 @@ namespace ObteVex
         #endregion
 
         #region 属性
-        bool isAsychronousRead = false;
+        bool isAsynchronousRead = false;
         public bool IsAsynchronousRead
         {
-            get { return isAsychronousRead; }
-            set { isAsychronousRead = value; }
+            get { return isAsynchronousRead; }
+            set { isAsynchronousRead = value; }
         }
 
         bool isSendClose = false;
@@ -83,7 +83,7 @@ namespace ObteVex
             set
             {
                 // Asynchronous reading forces this flag to false, whatever value is assigned.
-                isSendClose = isAsychronousRead ? false : value;
+                isSendClose = isAsynchronousRead ? false : value;
             }
         }
         #endregion
@@ -278,7 +278,7 @@ namespace ObteVex
             // through AddEvent, and the method returns true even on timeout.
             if (!SendData(vData)) return false;
 
-            List<byte> FirTmp = new List<byte>();
+            List<byte> recvBytes = new List<byte>();
             int index;
             int len;
             TagData tagdata;
@@ -293,10 +293,10 @@ namespace ObteVex
             {
                 // The loop parses only while the buffer holds a 0x01 byte; a parse that fails
                 // leaves the bytes in place until more data arrives.
-                while (FirTmp.Contains((byte)0x01))
+                while (recvBytes.Contains((byte)0x01))
                 {
                     if (stopReceive) return true;
-                    if (FrameAnalysisTagData(memoryBank, ref FirTmp, out index, out len, out tagdata, out isOver))
+                    if (FrameAnalysisTagData(memoryBank, ref recvBytes, out index, out len, out tagdata, out isOver))
                     {
                         if (isOver)
                         {
@@ -329,7 +329,7 @@ namespace ObteVex
                     DtStart = System.DateTime.Now;
                     byte[] vVal = new byte[n];
                     Array.Copy(buffer, vVal, n);
-                    FirTmp.AddRange(vVal);
+                    recvBytes.AddRange(vVal);
 
                     // Adds the bytes received by this read.
                     GlobalParm.packetNumber += n;
@@ -371,7 +371,7 @@ namespace ObteVex
             // connection on both success and failure.
             if (!SendData(vData)) return false;
 
-            List<byte> FirTmp = new List<byte>();
+            List<byte> recvBytes = new List<byte>();
             int index;
             int len;
             TagData tagdata;
@@ -408,14 +408,14 @@ namespace ObteVex
                     }
                     byte[] vVal = new byte[n];
                     Array.Copy(buffer, vVal, n);
-                    FirTmp.AddRange(vVal);
+                    recvBytes.AddRange(vVal);
                     // Parsing is not tried until at least 16 bytes have been buffered.
-                    if (FirTmp.Count < 16)
+                    if (recvBytes.Count < 16)
                     {
                         continue;
                     }
                     // Each parsed frame without an EPC is dropped, so the frames after it are read.
-                    while (ReadTagFrameAnalysis.FrameAnalysisEpcData(FirTmp.ToArray(), out index, out len, out tagdata, out isOver))
+                    while (ReadTagFrameAnalysis.FrameAnalysisEpcData(recvBytes.ToArray(), out index, out len, out tagdata, out isOver))
                     {
                         if (!string.IsNullOrEmpty(tagdata.EPC))
                         {
@@ -423,7 +423,7 @@ namespace ObteVex
                             Close();
                             return true;
                         }
-                        FirTmp.RemoveRange(0, index + len);
+                        recvBytes.RemoveRange(0, index + len);
                     }
 
                     DtStart = System.DateTime.Now;
@@ -436,7 +436,7 @@ namespace ObteVex
                 System.Threading.Thread.Sleep(10);
             }
             stopReceive = true;
-            FirTmp.Clear();
+            recvBytes.Clear();
             Close();
             return false;
         }
@@ -576,7 +576,7 @@ namespace ObteVex
         {
             if (!SendData(vData)) return false;
 
-            List<byte> FirTmp = new List<byte>();
+            List<byte> recvBytes = new List<byte>();
             int index;
             int len;
             TagData tagdata;
@@ -610,13 +610,13 @@ namespace ObteVex
                     }
                     byte[] vVal = new byte[n];
                     Array.Copy(buffer, vVal, n);
-                    FirTmp.AddRange(vVal);
-                    if (FirTmp.Count < 16)
+                    recvBytes.AddRange(vVal);
+                    if (recvBytes.Count < 16)
                     {
                         continue;
                     }
 
-                    if (ReadTagFrameAnalysis.FrameAnalysisEpcData(FirTmp.ToArray(), out index, out len, out tagdata, out isOver))
+                    if (ReadTagFrameAnalysis.FrameAnalysisEpcData(recvBytes.ToArray(), out index, out len, out tagdata, out isOver))
                     {
                         _isOk = true;
                         break;
@@ -634,7 +634,7 @@ namespace ObteVex
                 System.Threading.Thread.Sleep(10);
             }
             stopReceive = true;
-            FirTmp.Clear();
+            recvBytes.Clear();
             return _isOk;
         }
 

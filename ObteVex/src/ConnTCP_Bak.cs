@@ -66,11 +66,11 @@ namespace ObteVex
         #endregion
 
         #region 属性
-        bool isAsychronousRead = false;
+        bool isAsynchronousRead = false;
         public bool IsAsynchronousRead
         {
-            get { return isAsychronousRead; }
-            set { isAsychronousRead = value; }
+            get { return isAsynchronousRead; }
+            set { isAsynchronousRead = value; }
         }
 
         bool isSendClose = false;
@@ -92,7 +92,7 @@ namespace ObteVex
             get { return isSendClose; }
             set
             {
-                isSendClose = isAsychronousRead ? false : value;
+                isSendClose = isAsynchronousRead ? false : value;
             }
         }
         #endregion
@@ -190,7 +190,6 @@ namespace ObteVex
             if (!SendData(vData)) return false;
             else
             {
-                int len = 0;
                 LogFile.Log.Info("发送指令:" + BitConverter.ToString(vData));
                 stopReceive = false;
                 DateTime dtStart = DateTime.Now;
@@ -302,7 +301,7 @@ namespace ObteVex
         {
             if (!SendData(vData)) return false;
 
-            List<byte> FirTmp = new List<byte>();
+            List<byte> recvBytes = new List<byte>();
             int index;
             int len;
             TagData tagdata;
@@ -316,10 +315,10 @@ namespace ObteVex
             DateTime DtStart = System.DateTime.Now;            
             while (!stopReceive)
             {
-                while (FirTmp.Contains((byte)0x01))
+                while (recvBytes.Contains((byte)0x01))
                 {
                     if (stopReceive) return true;
-                    if (FrameAnalysisTagData(memoryBank, ref FirTmp, out index, out len, out tagdata, out isOver))
+                    if (FrameAnalysisTagData(memoryBank, ref recvBytes, out index, out len, out tagdata, out isOver))
                     {
                         DtStart = System.DateTime.Now;
                         if (isOver)
@@ -348,7 +347,7 @@ namespace ObteVex
                     if(tmpBytes.Length==0)
                         continue;
                     byte[] chunk = Interlocked.Exchange(ref tmpBytes, new byte[0]);
-                    FirTmp.AddRange(chunk);
+                    recvBytes.AddRange(chunk);
 
                     DtStart = System.DateTime.Now;                    
 
@@ -379,7 +378,7 @@ namespace ObteVex
         {
             if (!SendData(vData)) return false;
 
-            List<byte> FirTmp = new List<byte>();
+            List<byte> recvBytes = new List<byte>();
             int index;
             int len;
             TagData tagdata;
@@ -388,7 +387,6 @@ namespace ObteVex
             {
                 skTcp.ReceiveTimeout = readTimeOut;
             }
-            int n = 0;
             // A stop left set by an earlier operation must not end this wait.
             stopReceive = false;
             DateTime DtStart = System.DateTime.Now;
@@ -401,14 +399,14 @@ namespace ObteVex
                 {
                     if (tmpBytes.Length == 0)
                         continue;
-                    FirTmp.AddRange(Interlocked.Exchange(ref tmpBytes, new byte[0]));
+                    recvBytes.AddRange(Interlocked.Exchange(ref tmpBytes, new byte[0]));
 
-                    if (FirTmp.Count < 16)
+                    if (recvBytes.Count < 16)
                     {
                         continue;
                     }
                     // Each parsed frame without an EPC is dropped, so the frames after it are read.
-                    while (ReadTagFrameAnalysis.FrameAnalysisEpcData(FirTmp.ToArray(), out index, out len, out tagdata, out isOver))
+                    while (ReadTagFrameAnalysis.FrameAnalysisEpcData(recvBytes.ToArray(), out index, out len, out tagdata, out isOver))
                     {
                         if (!string.IsNullOrEmpty(tagdata.EPC))
                         {
@@ -416,20 +414,19 @@ namespace ObteVex
                             Close();
                             return true;
                         }
-                        FirTmp.RemoveRange(0, index + len);
+                        recvBytes.RemoveRange(0, index + len);
                     }
 
                     DtStart = System.DateTime.Now;
                 }
                 catch
                 {
-                    n = 0;
                 }
 
                 System.Threading.Thread.Sleep(10);
             }
             stopReceive = true;
-            FirTmp.Clear();
+            recvBytes.Clear();
             Close();
             return false;
         }
@@ -504,11 +501,10 @@ namespace ObteVex
             if (!skTcp.Connected)
             {
                 string errMsg;
-                bool state = Open(out errMsg);
-                if (!state) return false;
+                bool openState = Open(out errMsg);
+                if (!openState) return false;
             }
             DateTime dtStart = DateTime.Now;
-            int nLen = 0;
             skTcp.SendTimeout = sendTimeOut;
             skTcp.BeginSend(vData, 0, vData.Length, SocketFlags.None, null, null);
             stopReceive = false;
@@ -540,7 +536,7 @@ namespace ObteVex
         {
             if (!SendData(vData)) return false;
 
-            List<byte> FirTmp = new List<byte>();
+            List<byte> recvBytes = new List<byte>();
             int index;
             int len;
             TagData tagdata;
@@ -550,7 +546,6 @@ namespace ObteVex
             {
                 skTcp.ReceiveTimeout = readTimeOut;
             }
-            int n = 0;
             // A stop left set by an earlier operation must not end this wait.
             stopReceive = false;
             DateTime DtStart = System.DateTime.Now;
@@ -564,14 +559,14 @@ namespace ObteVex
 
                     if (tmpBytes.Length == 0)
                         continue;
-                    FirTmp.AddRange(Interlocked.Exchange(ref tmpBytes, new byte[0]));
+                    recvBytes.AddRange(Interlocked.Exchange(ref tmpBytes, new byte[0]));
 
-                    if (FirTmp.Count < 16)
+                    if (recvBytes.Count < 16)
                     {
                         continue;
                     }
 
-                    if (ReadTagFrameAnalysis.FrameAnalysisEpcData(FirTmp.ToArray(), out index, out len, out tagdata, out isOver))
+                    if (ReadTagFrameAnalysis.FrameAnalysisEpcData(recvBytes.ToArray(), out index, out len, out tagdata, out isOver))
                     {
                         _isOk = true;
                         break;
@@ -582,13 +577,12 @@ namespace ObteVex
                 }
                 catch
                 {
-                    n = 0;
                 }
 
                 System.Threading.Thread.Sleep(10);
             }
             stopReceive = true;
-            FirTmp.Clear();
+            recvBytes.Clear();
             return _isOk;
         }
 

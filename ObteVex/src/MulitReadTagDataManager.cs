@@ -17,7 +17,7 @@ namespace ObteVex
         /// <summary>
         /// 当前天线索引
         /// </summary>
-        int TmpAntennaIndex = 0;
+        int antennaIndex = 0;
 
         /// <summary>
         /// 读写器设备对象
@@ -136,7 +136,7 @@ namespace ObteVex
                 while (!stopRun)
                 {
 
-                    string logBuilder = "";
+                    string errMsg = "";
                     // Antenna switching only happens for memory reads when more than one antenna
                     // is listed; EPC inventory is left as it is.
                     if (memoryBank != MemoryBank.EPC)//多天线同时读取时，应转换天线
@@ -145,11 +145,11 @@ namespace ObteVex
                         {
                             // The index wraps to 0 both at the end of the list and when the list
                             // has shrunk since the last pass.
-                            if (TmpAntennaIndex >= reader.AntennaList.Count)
-                                TmpAntennaIndex = 0;
-                            reader.SetAntennaEnable(reader.AntennaList[TmpAntennaIndex], reader.Power, out logBuilder);
+                            if (antennaIndex >= reader.AntennaList.Count)
+                                antennaIndex = 0;
+                            reader.SetAntennaEnable(reader.AntennaList[antennaIndex], reader.Power, out errMsg);
                             System.Threading.Thread.Sleep(reader.DelayTime);
-                            TmpAntennaIndex++;
+                            antennaIndex++;
                         }
                     }
 
@@ -181,12 +181,11 @@ namespace ObteVex
                         int ibaud = 0;
                         // After a failed read, a baud-rate query checks that the reader still
                         // responds; only if that also fails does the loop stop.
-                        if (reader.Convert_ReadBaudRate(out ibaud, out logBuilder) == false)
+                        if (reader.Convert_ReadBaudRate(out ibaud, out errMsg) == false)
                         {
-                            string retStr = reader.ToString();
                             // strRet[1] is the part after the first dot of the reader's ToString,
                             // and it throws if there is no dot.
-                            string[] strRet = retStr.Split('.');
+                            string[] strRet = reader.ToString().Split('.');
                             if (OnReaderOperationError != null)
                                 OnReaderOperationError(strRet[1]);
                             stopRun = true;

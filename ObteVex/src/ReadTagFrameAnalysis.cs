@@ -12,9 +12,8 @@ namespace ObteVex
             tagData = new TagData();
             // With no 0x01 present start is -1; the length check below relies on arrays this short
             // failing it.
-            int temp = Array.IndexOf(vData, (byte)0x01);
+            start = Array.IndexOf(vData, (byte)0x01);
 
-            start = temp;
             if (vData.Length < start + 16)
                 return false;
             // A begin-of-inventory header is 16 bytes and is skipped, so the tag frame is expected
@@ -54,7 +53,7 @@ namespace ObteVex
             // Message length in 32-bit words, little-endian; for example 7 words with the top two
             // bits of byte 1 set to 0 gives (7-3)*4 = 16 data bytes.
             short MsgLength = (short)((vData[start + 5] << 8) + (vData[start + 4]));
-            Byte bitCountSource = (byte)vData[start + 1];
+            Byte bitCountSource = vData[start + 1];
             //整个数据 PC EPC CRC len   Byte
             //MacOpSuccess  BufferAddress BufferLength Rssi NB  bitCountSource TimeStamp(Little) PC CRC
             //32            PC EPC CRC    PC CRC EPC
@@ -74,14 +73,14 @@ namespace ObteVex
             if (vData.Length < start + len)
                 return false;
 
+            string strPC = "";
             string strEPC = "";
-            string StrTag = "";
             string strCRC = "";
 
-            int strE = vData[start + 19];
+            int antennaByte = vData[start + 19];
             // The top two bits of byte 19 select the antenna: 0 maps to Antenna4 and 1 to 3 map to
             // Antenna1 to Antenna3.
-            switch ((strE >> 6))
+            switch ((antennaByte >> 6))
             {
                 case 0:
                     tagData.ChannelIndex_Antenna = (int)ChannelIndex.Antenna4;
@@ -100,32 +99,32 @@ namespace ObteVex
             //需要从PC开始计算 
             byte[] CrcData = new byte[len2 - 2];
             Array.Copy(vData, start + firstLen, CrcData, 0, CrcData.Length);
-            byte[] by = Crc16.calcCrc16(CrcData);
+            byte[] crc = Crc16.calcCrc16(CrcData);
 
             // A CRC mismatch still returns true with the frame length, so the bytes are consumed
             // but no EPC is set.
-            if (vData[start + len - 2] != by[0] || vData[start + len - 1] != by[1])//crc
+            if (vData[start + len - 2] != crc[0] || vData[start + len - 1] != crc[1])//crc
                 return true;
 
             // The layout is 2 bytes of PC, then EPC, then 2 bytes of CRC; the EPC is the bytes
             // between PC and CRC.
             for (int nIndex = start + firstLen + 2; nIndex < start + len - 2; nIndex++)
             {
-                StrTag += string.Format("{0:X2}", vData[nIndex]);
+                strEPC += string.Format("{0:X2}", vData[nIndex]);
             }
 
             for (int nIndex = start + firstLen; nIndex < start + firstLen + 2; nIndex++)
             {
-                strEPC += string.Format("{0:X2}", vData[nIndex]);
+                strPC += string.Format("{0:X2}", vData[nIndex]);
             }
             for (int nIndex = start + len - 2; nIndex < start + len; nIndex++)
             {
                 strCRC += string.Format("{0:X2}", vData[nIndex]);
             }
-            tagData.PC = strEPC;
-            tagData.EPC = StrTag;
+            tagData.PC = strPC;
+            tagData.EPC = strEPC;
             tagData.CRC = strCRC;
-            tagData.OtherTagData = StrTag;
+            tagData.OtherTagData = strEPC;
             return true;
         }
 
@@ -137,15 +136,15 @@ namespace ObteVex
             if (isOver)
                 return true;
             int oldlen = start + len;
-            int temp2 = 0;
+            int dataStart = 0;
             // The bank data must come in a 0x06 frame after the EPC frame; without one, the caller
             // waits for more bytes.
-            if (!CheckBytesDataStart(vData, 0x01, 0x06, oldlen, out temp2))//同时完成输出
+            if (!CheckBytesDataStart(vData, 0x01, 0x06, oldlen, out dataStart))//同时完成输出
             {
                 return false;
             }
-            short MsgLength = (short)((vData[temp2 + 5] << 8) + (vData[temp2 + 4]));
-            Byte bitCountSource = (byte)vData[temp2 + 1];
+            short MsgLength = (short)((vData[dataStart + 5] << 8) + (vData[dataStart + 4]));
+            Byte bitCountSource = vData[dataStart + 1];
             //整个数据 PC EPC CRC len   Byte
             //MacOpSuccess  BufferAddress BufferLength Rssi NB  bitCountSource TimeStamp(Little) PC CRC
             //32            PC EPC CRC    PC CRC EPC
@@ -160,12 +159,12 @@ namespace ObteVex
             }
             if (sumtotallen < 0)
                 return false;
-            if (vData.Length < temp2 + sumtotallen)
+            if (vData.Length < dataStart + sumtotallen)
                 return false;
 
             string strData = "";
             int nIndex;
-            for (nIndex = temp2 + firstLen; nIndex < temp2 + sumtotallen; nIndex++)
+            for (nIndex = dataStart + firstLen; nIndex < dataStart + sumtotallen; nIndex++)
             {
                 strData += string.Format("{0:X2}", vData[nIndex]);
             }
@@ -181,7 +180,7 @@ namespace ObteVex
             tagData.OtherTagData = strData;
             // Covers the EPC frame, any gap bytes, and the data frame, so the caller removes all
             // of them at once.
-            len = len + (temp2 - oldlen) + sumtotallen;       //整体长度，没有考虑到中间插入tid数据
+            len = len + (dataStart - oldlen) + sumtotallen;       //整体长度，没有考虑到中间插入tid数据
             return true;
         }
 
