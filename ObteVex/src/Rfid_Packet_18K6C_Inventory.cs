@@ -175,7 +175,7 @@ namespace ObteVex
                     strData += string.Format("{0:X2}", vdata[curIndex]);
                 }
                 //CRC
-                for (curIndex = (uint)(dataPosition - 2); curIndex < dataPosition; curIndex++)
+                for (curIndex = dataPosition - 2; curIndex < dataPosition; curIndex++)
                 {
                     CRC += string.Format("{0:X2}", vdata[curIndex]);
                 }

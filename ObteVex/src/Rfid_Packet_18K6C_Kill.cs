@@ -93,7 +93,6 @@ namespace ObteVex
             // The result is reset per frame, so a success is never carried over from an earlier
             // packet.
             bKillSuccess = false;
-            Dictionary<string, int> tagBlockData = new Dictionary<string, int>();
             CalcCurTagAccessPacket(data);
         }
         private void CalcCurTagAccessPacket(byte[] vdata)
@@ -110,7 +109,7 @@ namespace ObteVex
             if (vdata[index + 2] == 0x05)//一般响应
             {
                 short iLength = (short)((vdata[index + 5] << 8) | (vdata[index + 4]));
-                byte dRO_EX = (byte)vdata[index + 1];
+                byte dRO_EX = vdata[index + 1];
                 // Payload length is in 4-byte words after 3 header words, less the pad count in
                 // the top two bits of byte 1; for example iLength 5 with no padding gives 8 bytes.
                 short iNumResp = (short)(((iLength - 3) * 4) - (dRO_EX >> 6));
@@ -152,7 +151,6 @@ namespace ObteVex
             else if (vdata[index + 2] == 0x06)
             {
                 short iLength = (short)((vdata[index + 5] << 8) | (vdata[index + 4]));
-                byte dRO_EX = (byte)vdata[index + 1];
                 // Unlike the 0x05 record, no padding bits are subtracted here.
                 short iNumResp = (short)(((iLength - 3) * 4));
                 uint dStart = 20;

@@ -103,8 +103,6 @@ namespace ObteVex
         {
             //默认锁定失败
             this.bLockSuccess = false;
-            // This dictionary is created but not read here.
-            Dictionary<string, int> badAntNumberDic = new Dictionary<string, int>();
 
             //直接处理数据packet
             CalcCurTagAccessPacket(data);
@@ -149,17 +147,17 @@ namespace ObteVex
                 CRC = "";
 
                 //PC
-                for (curIndex = (uint)(idx + pcPosition); curIndex < idx + pcPosition + 2; curIndex++)
+                for (curIndex = idx + pcPosition; curIndex < idx + pcPosition + 2; curIndex++)
                 {
                     PC += string.Format("{0:X2}", vdata[curIndex]);
                 }
                 //标签数据
-                for (curIndex = (uint)(idx + pcPosition + 2); curIndex < idx + dataPosition - 2; curIndex++)
+                for (curIndex = idx + pcPosition + 2; curIndex < idx + dataPosition - 2; curIndex++)
                 {
                     strData += string.Format("{0:X2}", vdata[curIndex]);
                 }
                 //CRC
-                for (curIndex = (uint)(idx + dataPosition - 2); curIndex < idx + dataPosition; curIndex++)
+                for (curIndex = idx + dataPosition - 2; curIndex < idx + dataPosition; curIndex++)
                 {
                     CRC += string.Format("{0:X2}", vdata[curIndex]);
                 }
@@ -178,11 +176,10 @@ namespace ObteVex
             }
             else if (vdata[idx + 2] == 0x06)
             {
-                Int16 wordTotal, pcWord, backscatterLength;//字节总数
+                Int16 wordTotal, backscatterLength;//字节总数
                 UInt32 dataPosition;
                 //错误情况
                 wordTotal = (Int16)((vdata[idx + 5] << 8) | vdata[idx + 4]);
-                pcWord = vdata[idx + 1];//bBank
                 // Error records subtract no PC bits, so the data length is simply (words-3)*4. For
                 // example, 3 words give 0 bytes.
                 backscatterLength = (Int16)((wordTotal - 3) * 4);
@@ -231,7 +228,7 @@ namespace ObteVex
                 // This guards the copy below, which reads count bytes starting count bytes after
                 // idx.
                 if (idx + 2 * transmitSuccessCounts > vdata.Length) return;
-                byte[] buf = new byte[(Int64)transmitSuccessCounts];
+                byte[] buf = new byte[transmitSuccessCounts];
                 Array.Copy(vdata, idx + transmitSuccessCounts, buf, 0, buf.Length);
                 //从新的数组中做进一步分解
                 CalcCurTagAccessPacket(buf);

@@ -215,17 +215,17 @@ namespace ObteVex
                 CRC = "";
 
                 //PC
-                for (curIndex = (uint)(idx + pcPosition); curIndex < idx + pcPosition + 2; curIndex++)
+                for (curIndex = idx + pcPosition; curIndex < idx + pcPosition + 2; curIndex++)
                 {
                     PC += string.Format("{0:X2}", vdata[curIndex]);
                 }
                 //标签数据
-                for (curIndex = (uint)(idx + pcPosition + 2); curIndex < idx + dataPosition - 2; curIndex++)
+                for (curIndex = idx + pcPosition + 2; curIndex < idx + dataPosition - 2; curIndex++)
                 {
                     strData += string.Format("{0:X2}", vdata[curIndex]);
                 }
                 //CRC
-                for (curIndex = (uint)(idx + dataPosition - 2); curIndex < idx + dataPosition; curIndex++)
+                for (curIndex = idx + dataPosition - 2; curIndex < idx + dataPosition; curIndex++)
                 {
                     CRC += string.Format("{0:X2}", vdata[curIndex]);
                 }
@@ -241,12 +241,11 @@ namespace ObteVex
             }
             else if (vdata[idx + 2] == 0x06)
             {
-                Int16 wordTotal, pcWord, backscatterLength;//字节总数
+                Int16 wordTotal, backscatterLength;//字节总数
                 UInt32 dataPosition;
                 string strTemp;
                 //错误情况
                 wordTotal = (Int16)((vdata[idx + 5] << 8) | vdata[idx + 4]);
-                pcWord = vdata[idx + 1];//bBank
                 // These records carry the other banks' contents, so no PC or CRC is split off. All
                 // (words-3)*4 bytes after offset 20 are kept as one hex string.
                 backscatterLength = (Int16)((wordTotal - 3) * 4);

@@ -83,11 +83,11 @@ namespace ObteVex
                     return false;
                 // The body is the part between the two blocks, e.g. a 48-byte frame gives 16 body
                 // bytes starting at offset 16.
-                byte[] vDataInventory = new byte[vData.Length - 32];
-                Array.Copy(vData, tempBeginIndex, vDataInventory, 0, vDataInventory.Length);
+                byte[] vDataBody = new byte[vData.Length - 32];
+                Array.Copy(vData, tempBeginIndex, vDataBody, 0, vDataBody.Length);
 
 
-                ParsePacket(vDataInventory);
+                ParsePacket(vDataBody);
                 return true;
             }
             catch (Exception ex)
@@ -107,7 +107,6 @@ namespace ObteVex
             // packet is found.
             bWriteSuccess = false;
 
-            Dictionary<string, int> dictionParamIndex = new Dictionary<string, int>();
             CalcCurTagAccessPacket(data);
 
         }
@@ -131,12 +130,12 @@ namespace ObteVex
                 short ParamLen = (short)((vdata[5] << 8 | vdata[4]));
                 byte HasMore = vdata[1];
 
-                short Pacekt_Len = (short)((ParamLen - 3) * 4);
+                short Packet_Len = (short)((ParamLen - 3) * 4);
                 uint FstPos = 20;
-                uint SndPos = (uint)((uint)FstPos + (uint)Pacekt_Len);
+                uint SndPos = FstPos + (uint)Packet_Len;
                 // A ParamLen below 3 makes the length negative. A declared length beyond the
                 // buffer also stops parsing.
-                if (Pacekt_Len < 0 || vdata.Length < SndPos)
+                if (Packet_Len < 0 || vdata.Length < SndPos)
                 {
                     //不应该进来的
                     return;
@@ -153,14 +152,14 @@ namespace ObteVex
 
                 // The top two bits of byte 1 are subtracted as pad bytes, e.g. byte 1 = 0x80 takes
                 // off 2.
-                Pacekt_Len = (short)((ParamLen - 3) * 4 - (HasMore >> 6));
-                if (Pacekt_Len < 0)
+                Packet_Len = (short)((ParamLen - 3) * 4 - (HasMore >> 6));
+                if (Packet_Len < 0)
                 {
                     return;
                 }
 
                 FstPos = 20;
-                SndPos = (uint)((uint)FstPos + (uint)Pacekt_Len);
+                SndPos = FstPos + (uint)Packet_Len;
 
                 // A packet with no data after its header is treated as the status packet that
                 // carries the result code.

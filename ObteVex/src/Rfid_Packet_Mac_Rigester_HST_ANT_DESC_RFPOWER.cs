@@ -35,10 +35,10 @@ namespace ObteVex
             System.ByteBuffer Buffer = new System.ByteBuffer(data);
 
             //获取功率
-            byte tmp = Buffer.Get();
-            byte tmp1 = Buffer.Get();
-            byte tmp2 = Buffer.Get();
-            byte tmp3 = Buffer.Get();
+            Buffer.Get();
+            Buffer.Get();
+            Buffer.Get();
+            Buffer.Get();
 
             // The raw value is in tenths; integer division truncates, so 305 becomes 30.
             iPower = Buffer.GetInt_S()/10;

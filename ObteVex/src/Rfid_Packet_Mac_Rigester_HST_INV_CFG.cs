@@ -70,12 +70,12 @@ namespace ObteVex
             int decValue = Convert.ToInt32(value, 16);
             // Bits 0-5 algorithm, 6-13 match_rep, 14 auto_sel, 15 disable_inv, 16-31 reserved.
             int AlgoSel = decValue & 0x3F;//最低为盘货算法
-            int CHChange = (decValue >> 6) & 0xFF;//自动选择信道
+            int MatchRep = (decValue >> 6) & 0xFF;//自动选择信道
             int AutoSel = (decValue >> 14) & 0x01;//自动选择EPCLen
             int Disable = (decValue >> 15) & 0x01;//关闭自动盘点
             int Residual = (decValue >> 16) & 0xFFFF;
             inv_algo = AlgoSel;
-            match_rep = CHChange;
+            match_rep = MatchRep;
             auto_sel = AutoSel;
             disable_inv = Disable;
             reserved_31_16 = Residual;

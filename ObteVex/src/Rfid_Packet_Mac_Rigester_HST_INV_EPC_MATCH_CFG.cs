@@ -81,14 +81,11 @@ namespace ObteVex
             // GroupByte reverses bytes 4..7, e.g. 01 02 03 04 gives "04030201", which is
             // 0x04030201. Convert.ToInt32 with base 16 reads "FFFFFFFF" as -1.
             string res = this.GroupByte(data);
-            int valu = Convert.ToInt32(res, 16);
-            // Match enabled is bit 0 of the reversed register value.
-            MacRegister.Match_Enabled Match_En = (MacRegister.Match_Enabled)(valu & 0x0001);
-            MacRegister.Match_Type Match_T = MacRegister.Match_Type.Matching;//强制匹配模式
+            int value = Convert.ToInt32(res, 16);
             // Bits 2-10 hold the match length, 11-19 the offset and 20-31 are reserved.
-            match_length = (valu >> 2) & 0x1FF;
-            match_offset = (valu >> 11) & 0x1FF;
-            reserved_31_20 = (valu >> 20) & 0xFFF;
+            match_length = (value >> 2) & 0x1FF;
+            match_offset = (value >> 11) & 0x1FF;
+            reserved_31_20 = (value >> 20) & 0xFFF;
 
             // This is a second pass over the same bytes: the first four are skipped, and
             // iMatchData is taken from bytes 4..7.
@@ -104,8 +101,8 @@ namespace ObteVex
         /// </summary>
         public string GroupByte(byte[] by)
         {
-            Stack<string> stack_ = new Stack<string>();
-            string data_3 = "";
+            Stack<string> stack = new Stack<string>();
+            string value = "";
 
             for (int i = 0; i < by.Length; i++)
             {
@@ -114,14 +111,14 @@ namespace ObteVex
 
                 }
                 else
-                    stack_.Push(by[i].ToString("X2"));
+                    stack.Push(by[i].ToString("X2"));
             }
-            foreach (string res in stack_)
+            foreach (string str in stack)
             {
-                data_3 = data_3 + res;
+                value = value + str;
             }
 
-            return data_3;
+            return value;
 
         }
 

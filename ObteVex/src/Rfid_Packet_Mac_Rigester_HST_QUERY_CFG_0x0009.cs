@@ -46,14 +46,14 @@ namespace ObteVex
             System.ByteBuffer Buffer = new System.ByteBuffer(data);
 
             // The first four bytes are read and discarded to reach the two configuration bytes.
-            int tmp = Buffer.GetInt();
-            byte tmp1 = Buffer.Get();
-            byte tmp2 = Buffer.Get();
+            Buffer.GetInt();
+            byte cfgByte1 = Buffer.Get();
+            byte cfgByte2 = Buffer.Get();
 
             // Padding to eight digits makes index 0 the most significant bit; for example 0x50
             // gives "01010000", so target is bit 4 and session is bits 6..5.
-            string s1 = Convert.ToString(tmp1, 2).PadLeft(8, '0');
-            string s2 = Convert.ToString(tmp2, 2).PadLeft(8, '0');
+            string s1 = Convert.ToString(cfgByte1, 2).PadLeft(8, '0');
+            string s2 = Convert.ToString(cfgByte2, 2).PadLeft(8, '0');
 
             iTarget = Convert.ToByte(s1[3].ToString());
             iSession = Convert.ToByte(s1[1].ToString() + s1[2].ToString(), 2);

@@ -107,11 +107,11 @@ namespace ObteVex
         {
             ByteBuffer db = new ByteBuffer(data);
             //长度
-            byte DataLength_H = db.Get();
-            byte DataLength_L = db.Get();
+            db.Get();
+            db.Get();
             //寄存器地址
-            byte Address_H = db.Get();
-            byte Address_L = db.Get();
+            db.Get();
+            db.Get();
 
             //找到mac寄存器的值，寄存器已找到需要数据返回
             this.strMacError = db.GetString2_S();

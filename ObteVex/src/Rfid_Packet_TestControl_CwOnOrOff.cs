@@ -51,20 +51,20 @@ namespace ObteVex
                 if (vData[5] != 0x00 || vData[6] != 0x00 || vData[7] != 0x00)
                     return false;
 
-                int temp = 16;
+                int tailStartIndex = 16;
 
-                if (vData[temp + 0x00] != 0x01 || vData[temp + 0x02] != 0x01 || vData[temp + 0x03] != 0x00 || vData[temp + 0x04] != 0x02)
+                if (vData[tailStartIndex + 0x00] != 0x01 || vData[tailStartIndex + 0x02] != 0x01 || vData[tailStartIndex + 0x03] != 0x00 || vData[tailStartIndex + 0x04] != 0x02)
                     return false;
 
-                if (vData[temp + 0x05] != 0x00 || vData[temp + 0x06] != 0x00 || vData[temp + 0x07] != 0x00)
+                if (vData[tailStartIndex + 0x05] != 0x00 || vData[tailStartIndex + 0x06] != 0x00 || vData[tailStartIndex + 0x07] != 0x00)
                     return false;
 
                 // Bytes 12 and 13 of the end frame hold a little-endian status; they are reversed
                 // so ErrCode reads most significant byte first.
-                if (vData[temp + 12] != 0x00 || vData[temp + 13] != 0x00)
+                if (vData[tailStartIndex + 12] != 0x00 || vData[tailStartIndex + 13] != 0x00)
                 {
                     byte[] bytes = new byte[2];
-                    Array.Copy(vData, temp + 12, bytes, 0, 2);
+                    Array.Copy(vData, tailStartIndex + 12, bytes, 0, 2);
                     Array.Reverse(bytes);
                     this.ErrCode = BitConverter.ToString(bytes).Replace("-", "");
                     this.bWriteSuccess = false;
