@@ -58,11 +58,9 @@ namespace ObteVex
             Buffer.Put(MacInvData);
 
 
-            byte[] BuffData = Buffer.ToByteArray();
 
             // Frame type 0 wraps the body via WeaveDataFrame.
-            byte[] sendStr = GlobalParm.WeaveDataFrame(0, BuffData);
-            return sendStr;
+            return GlobalParm.WeaveDataFrame(0, Buffer.ToByteArray());
         }
     }
 }

@@ -35,11 +35,9 @@ namespace ObteVex
             Buffer.Put(RegisterAddress);
             Buffer.Put(MacInvData);
 
-            byte[] BuffData = Buffer.ToByteArray();
 
             // The frame type 0 is passed through to WeaveDataFrame unchanged.
-            byte[] sendStr = GlobalParm.WeaveDataFrame(0, BuffData);
-            return sendStr;
+            return GlobalParm.WeaveDataFrame(0, Buffer.ToByteArray());
         }
     }
 }

@@ -20,17 +20,17 @@ namespace ObteVex
         {
             // Seven-byte body: four bytes of baud rate, then parity, data-bit and stop-bit
             // characters.
-            Byte[] b = new Byte[7];
+            Byte[] body = new Byte[7];
 
-            Byte[] bs = GlobalParm.intTo4Bytes(iBaudRate);
-            Array.Copy(bs, 0, b, 0, bs.Length);
+            Byte[] baudBytes = GlobalParm.intTo4Bytes(iBaudRate);
+            Array.Copy(baudBytes, 0, body, 0, baudBytes.Length);
 
             // Only the first character of each setting is sent as its ASCII code, so an empty
             // string throws here.
-            b[4] = (byte) checkBits[0];
-            b[5] = (byte) dataBits[0];
-            b[6] = (byte) stopBits[0];
-            SendData = b;
+            body[4] = (byte) checkBits[0];
+            body[5] = (byte) dataBits[0];
+            body[6] = (byte) stopBits[0];
+            SendData = body;
 
             return base.GetPacketData();
         }

@@ -15,11 +15,11 @@ namespace ObteVex.RegisterHelper
             packet.RegisterAddress = MacRigesterDef.HST_ENGTEST_RESULT;
             Byte[] bSend = packet.GetPacketData();
 
-            Rfid_Packet_Mac_Rigester_HST_ENGTEST_RESULT_0x0112 temp = new Rfid_Packet_Mac_Rigester_HST_ENGTEST_RESULT_0x0112();
-            if (connTool.SendData(bSend, temp))
+            Rfid_Packet_Mac_Rigester_HST_ENGTEST_RESULT_0x0112 reply = new Rfid_Packet_Mac_Rigester_HST_ENGTEST_RESULT_0x0112();
+            if (connTool.SendData(bSend, reply))
             {
-                temp = (Rfid_Packet_Mac_Rigester_HST_ENGTEST_RESULT_0x0112)connTool.FrameAnalysis;
-                adc = temp.iData;
+                reply = (Rfid_Packet_Mac_Rigester_HST_ENGTEST_RESULT_0x0112)connTool.FrameAnalysis;
+                adc = reply.iData;
                 return true;
             }
             return false;

@@ -41,11 +41,11 @@ namespace ObteVex.RegisterHelper
             packet.RegisterAddress = MacRigesterDef.MAC_ERROR;
             Byte[] bSend = packet.GetPacketData();
 
-            Rfid_Packet_Mac_Rigester_MAC_ERROR_0x0005 temp = new Rfid_Packet_Mac_Rigester_MAC_ERROR_0x0005();
-            if (connTool.SendData(bSend, temp))
+            Rfid_Packet_Mac_Rigester_MAC_ERROR_0x0005 reply = new Rfid_Packet_Mac_Rigester_MAC_ERROR_0x0005();
+            if (connTool.SendData(bSend, reply))
             {
-                temp = (Rfid_Packet_Mac_Rigester_MAC_ERROR_0x0005)connTool.FrameAnalysis;
-                errMsg = temp.strMacError;
+                reply = (Rfid_Packet_Mac_Rigester_MAC_ERROR_0x0005)connTool.FrameAnalysis;
+                errMsg = reply.strMacError;
                 // "0000" in the MAC error register means no error; no reply leaves the default
                 // message, so the check fails.
                 if (errMsg == "0000")
@@ -62,20 +62,20 @@ namespace ObteVex.RegisterHelper
             packet.RegisterAddress = MacRigesterDef.HST_CMD;
             // Writing 0x0011 to HST_CMD starts the tag write; the reply is parsed against
             // strWriteData.
-            packet.MacInvData = 0x0011;
+            packet.MacInvData = (ushort)MacCommandDef.CMD_18K6CWRITE;
             Byte[] bSend = packet.GetPacketData();
 
-            Rfid_Packet_18K6C_Write temp = new Rfid_Packet_18K6C_Write();
-            temp.strWriteData = strWriteData;
+            Rfid_Packet_18K6C_Write reply = new Rfid_Packet_18K6C_Write();
+            reply.strWriteData = strWriteData;
             // Up to three attempts; each resends the command and waits with no timeout until a
             // frame is parsed or Stop is called.
             for (int i = 0; i < 3; i++)
             {
-                if (connTool.SendOtherTagOperation(bSend, temp))
+                if (connTool.SendOtherTagOperation(bSend, reply))
                 {
-                    temp = (Rfid_Packet_18K6C_Write)connTool.FrameAnalysis;
-                    errCode = temp.ErrCode;
-                    return temp.bWriteSuccess;
+                    reply = (Rfid_Packet_18K6C_Write)connTool.FrameAnalysis;
+                    errCode = reply.ErrCode;
+                    return reply.bWriteSuccess;
                 }
             }
             return false;
@@ -96,11 +96,11 @@ namespace ObteVex.RegisterHelper
         public static bool SendUartCmdControl_0x4001(ConnBase connTool)
         {
             Byte[] bSend = GlobalParm.WeaveDataFrame(0x00, UartControlCommandDef.UartAbortControlCommand_0x4001);
-            bool b = connTool.SendData(bSend);
+            bool sent = connTool.SendData(bSend);
             // The 50 ms pause after the abort command gives the reader time before the next frame
             // is sent.
-            if (b) System.Threading.Thread.Sleep(50);
-            return b;
+            if (sent) System.Threading.Thread.Sleep(50);
+            return sent;
         }
 
         public static bool Write_Mac_HST_INV_EPC_MATCH_CFG(ConnBase connTool, byte []iData)

@@ -24,8 +24,7 @@ namespace ObteVex.SubCmd
             byte[] allData = bytebuffer.ToByteArray();
             for (int i = 0; i < allData.Length; i++)
             {
-                byte temp = allData[i];
-                check += temp;
+                check += allData[i];
             }
             bytebuffer.Put(check);
             bytebuffer.Put((byte)0x16);
