@@ -68,14 +68,14 @@ namespace WindowsApplication1
 
 		public bool ConnectReader()
 		{
-			bool functionReturnValue = false;
+			bool connected = false;
 			if (cb_ConnectType.SelectedIndex == 0)
-				functionReturnValue = CLReader.CreateSerialConn(tb_ConnParam.Text.Trim(), this);
+				connected = CLReader.CreateSerialConn(tb_ConnParam.Text.Trim(), this);
 			else if (cb_ConnectType.SelectedIndex == 1)
-				functionReturnValue = CLReader.CreateTcpConn(tb_ConnParam.Text.Trim(), this);
+				connected = CLReader.CreateTcpConn(tb_ConnParam.Text.Trim(), this);
 			else if (cb_ConnectType.SelectedIndex == 2)
-				functionReturnValue = CLReader.Create485Conn(tb_ConnParam.Text.Trim(), this);
-			if (functionReturnValue)
+				connected = CLReader.Create485Conn(tb_ConnParam.Text.Trim(), this);
+			if (connected)
 			{
 				// The trimmed parameter string is kept as the key for every later reader call.
 				ConnectID = tb_ConnParam.Text.Trim();
@@ -89,7 +89,7 @@ namespace WindowsApplication1
 		{
 			// Runs only after a connection has set ConnectID. The reader is stopped before the
 			// connection is closed.
-			if ((ConnectID ?? "") != (string)"")
+			if ((ConnectID ?? "") != "")
 			{
 				CLReader.RFID_OPTION.StopReader(ConnectID);
 				CLReader.CloseConn(ConnectID);
@@ -129,24 +129,24 @@ namespace WindowsApplication1
 		public string GetReadTagParam(string varParam)
 		{
 			string sRet = "";
-			int MATCH_RSSI_0 = 0;
+			int antMask = 0;
 			// Stays -1 if no read-type radio button is checked.
-			int Session = -1;
+			int readType = -1;
 			foreach (object control in gb_ReadControl.Controls)
 			{
 				global::System.Windows.Forms.CheckBox checkbox = control as global::System.Windows.Forms.CheckBox;
 				if (checkbox != null && checkbox.Checked)
-					MATCH_RSSI_0 += int.Parse(checkbox.Tag.ToString());
+					antMask += int.Parse(checkbox.Tag.ToString());
 			}
 			foreach (object control in gb_ReadType.Controls)
 			{
-				global::System.Windows.Forms.RadioButton radho = control as global::System.Windows.Forms.RadioButton;
-				if (radho != null && radho.Checked)
-					Session = byte.Parse(radho.Tag.ToString());
+				global::System.Windows.Forms.RadioButton radio = control as global::System.Windows.Forms.RadioButton;
+				if (radio != null && radio.Checked)
+					readType = byte.Parse(radio.Tag.ToString());
 			}
 			// With Ant1 checked and Inventory selected this gives "1|1|". With "2,0006" passed it
 			// becomes "1|1|2,0006".
-			sRet = sRet + MATCH_RSSI_0 + "|" + Session + "|";
+			sRet = sRet + antMask + "|" + readType + "|";
 			if (!string.IsNullOrEmpty(varParam))
 				sRet = sRet + varParam;
 			// Strips the trailing separator when no extra parameter is added, so "1|1|" becomes

@@ -37,10 +37,10 @@ namespace ReaderStandIn
         /// </summary>
         static readonly int[][] Banks =
         {
-            new[] { ANT_DESC_SEL, 0x0702, 0x0707 },
+            new[] { ANT_DESC_SEL, ANT_DESC_CFG, ANT_DESC_INV_CNT },
             new[] { 0x0800, 0x0801, 0x080C },
-            new[] { INV_SEL, 0x0903, 0x0906 },
-            new[] { 0x0A08, 0x0A09, 0x0A18 },
+            new[] { INV_SEL, INV_ALG_PARM_0, 0x0906 },
+            new[] { 0x0A08, TAGWRDAT_0, 0x0A18 },
             new[] { 0x0B61, 0x0B62, 0x0B77 },
         };
 

@@ -15,14 +15,12 @@ namespace ObteVex.Driver
         {
 
             Int16 wCrc = 0;
-            byte b;
 
             foreach (byte item in bufDate)
             {
-                b = item;
                 // The byte is moved into the high byte so its top bit is tested first; the cast
                 // keeps the result in 16 bits.
-                wCrc = (Int16)(wCrc ^ ((Int16)(b << 8)));
+                wCrc = (Int16)(wCrc ^ (item << 8));
 
 
                 for (int i = 8; i != 0; i--)

@@ -33,16 +33,16 @@ namespace ObteVex.FreqRange
             //FREQUENCY_TABLE
             try
             {
-                uint iNum = 0xBC;
+                uint addr = 0xBC;
                
 
                 // All 50 slots are always written; slots past freq.Count get the 0x00000001
                 // pattern with zero data.
                 for (int i = 0; i < 50; i++)
                 {
-                    oemaddr[i * 3 + 1] = "0x" + (iNum + i * 3).ToString("X8");
-                    oemaddr[i * 3 + 2] = "0x" + (iNum + i * 3 + 1).ToString("X8");
-                    oemaddr[i * 3 + 3] = "0x" + (iNum + i * 3 + 2).ToString("X8");
+                    oemaddr[i * 3 + 1] = "0x" + (addr + i * 3).ToString("X8");
+                    oemaddr[i * 3 + 2] = "0x" + (addr + i * 3 + 1).ToString("X8");
+                    oemaddr[i * 3 + 3] = "0x" + (addr + i * 3 + 2).ToString("X8");
                     if (i < freq.Count)
                     {
                         oemdata[i * 3 + 1] = "0x00000003";
