@@ -32,7 +32,7 @@ namespace WindowsApplication1
 
 		public void OutPutTags(Tag_Model tag)
 		{
-			WriteMessageToTexBox("Antenna" + Conversions.ToString(tag.ANT_NUM) + "--EPC:" + tag.EPC + "" + "  TID:" + tag.TID);
+			WriteMessageToTextBox("Antenna" + Conversions.ToString(tag.ANT_NUM) + "--EPC:" + tag.EPC + "" + "  TID:" + tag.TID);
 		}
 
 		public void OutPutTagsOver()
@@ -49,7 +49,7 @@ namespace WindowsApplication1
 
 		public void WriteDebugMsg(string msg)
 		{
-			WriteMessageToTexBox(msg);
+			WriteMessageToTextBox(msg);
 		}
 
 		public void WriteLog(string msg)
@@ -155,7 +155,7 @@ namespace WindowsApplication1
 			return sRet;
 		}
 
-		public void WriteMessageToTexBox(string msg)
+		public void WriteMessageToTextBox(string msg)
 		{
 			if (!IsWriteDebug)
 				return;
@@ -174,8 +174,7 @@ namespace WindowsApplication1
 					tb_DebugMsg.Clear();
 				}
 				tb_DebugMsg.AppendText(msg + global::System.Environment.NewLine);
-				// Interlocked.Increment adds one to the counter. The Math.Max result is discarded.
-				global::System.Math.Max(global::System.Threading.Interlocked.Increment(ref nowDebugMessageCount), nowDebugMessageCount - 1);
+				global::System.Threading.Interlocked.Increment(ref nowDebugMessageCount);
 			}
 		}
 
@@ -183,12 +182,12 @@ namespace WindowsApplication1
 		{
 			// Setting the index raises SelectedIndexChanged, which fills in the default parameter.
 			cb_ConnectType.SelectedIndex = 0;
-			WriteMessageToTexBox("If you have any questions or Suggestions about API, please contact Valvavio");
-			WriteMessageToTexBox("");
-			WriteMessageToTexBox("Tips:");
-			WriteMessageToTexBox("1. This example only demonstrates how to read and receive tag data through the API. If you need to configure the read parameters, please use the RFID reader demo software.");
-			WriteMessageToTexBox(" 2. Select the corresponding connection mode -- connect-- reading EPC or TID");
-			WriteMessageToTexBox("");
+			WriteMessageToTextBox("If you have any questions or Suggestions about API, please contact Valvavio");
+			WriteMessageToTextBox("");
+			WriteMessageToTextBox("Tips:");
+			WriteMessageToTextBox("1. This example only demonstrates how to read and receive tag data through the API. If you need to configure the read parameters, please use the RFID reader demo software.");
+			WriteMessageToTextBox(" 2. Select the corresponding connection mode -- connect-- reading EPC or TID");
+			WriteMessageToTextBox("");
 		}
 
 		private void btn_ReadEPC_Click(object sender, global::System.EventArgs e)
