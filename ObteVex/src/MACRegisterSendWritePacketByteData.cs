@@ -58,7 +58,6 @@ namespace ObteVex
             Buffer.Put(MacInvData);
 
 
-
             // Frame type 0 wraps the body via WeaveDataFrame.
             return GlobalParm.WeaveDataFrame(0, Buffer.ToByteArray());
         }

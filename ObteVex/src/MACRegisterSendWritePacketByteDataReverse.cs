@@ -35,7 +35,6 @@ namespace ObteVex
             Buffer.Put(RegisterAddress);
             Buffer.Put(MacInvData);
 
-
             // The frame type 0 is passed through to WeaveDataFrame unchanged.
             return GlobalParm.WeaveDataFrame(0, Buffer.ToByteArray());
         }
